@@ -167,18 +167,6 @@ public class MobileServiceClient : System.ServiceModel.ClientBase<IMobileService
     public MobileServiceClient() {
     }
     
-    public MobileServiceClient(string endpointConfigurationName) : 
-            base(endpointConfigurationName) {
-    }
-    
-    public MobileServiceClient(string endpointConfigurationName, string remoteAddress) : 
-            base(endpointConfigurationName, remoteAddress) {
-    }
-    
-    public MobileServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-            base(endpointConfigurationName, remoteAddress) {
-    }
-    
     public MobileServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
             base(binding, remoteAddress) {
     }

@@ -145,6 +145,38 @@ namespace SolmeVo {
 			
 			public const int transparent = 2130968597;
 			
+			public const int Black = 2130968598;
+			
+			public const int blue = 2130968599;
+			
+			public const int card_color = 2130968600;
+			
+			public const int divider = 2130968601;
+			
+			public const int Grey = 2130968602;
+			
+			public const int grey = 2130968603;
+			
+			public const int light_gray = 2130968604;
+			
+			public const int main_color = 2130968605;
+			
+			public const int orange_allaro = 2130968606;
+			
+			public const int silver = 2130968607;
+			
+			public const int theme_green_grey = 2130968608;
+			
+			public const int theme_grey = 2130968609;
+			
+			public const int Transparent = 2130968610;
+			
+			public const int welronix_green = 2130968611;
+			
+			public const int White = 2130968612;
+			
+			public const int white = 2130968613;
+			
 			static Color() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -208,6 +240,28 @@ namespace SolmeVo {
 			public const int spinner_20_outer_holo = 2130837529;
 			
 			public const int splash_background = 2130837530;
+			
+			public const int black = 2130837531;
+			
+			public const int clickable_bottom_row_layout = 2130837532;
+			
+			public const int clickable_center_row_layout = 2130837533;
+			
+			public const int clickable_single_row_layout = 2130837534;
+			
+			public const int clickable_top_row_layout = 2130837535;
+			
+			public const int light_gray = 2130837536;
+			
+			public const int listview_first = 2130837537;
+			
+			public const int listview_last = 2130837538;
+			
+			public const int listview_middle_highlight = 2130837539;
+			
+			public const int listview_only = 2130837540;
+			
+			public const int transparent = 2130837541;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -313,6 +367,138 @@ namespace SolmeVo {
 			
 			public const int vwFoto = 2131165184;
 			
+			public const int alrizo_btn = 2131165231;
+			
+			public const int backButton = 2131165232;
+			
+			public const int basicCellGroupLabel = 2131165233;
+			
+			public const int basicCellLabelLeft = 2131165234;
+			
+			public const int basicCellLabelRight = 2131165235;
+			
+			public const int basicCellTextEdit = 2131165236;
+			
+			public const int basicCellTextLabel = 2131165237;
+			
+			public const int basicCellUrlButtonButton = 2131165238;
+			
+			public const int basicCellUrlButtonLabel = 2131165239;
+			
+			public const int BasicTableView = 2131165240;
+			
+			public const int btn_left = 2131165241;
+			
+			public const int btn_right = 2131165242;
+			
+			public const int btnBack = 2131165243;
+			
+			public const int btnBarProfile = 2131165244;
+			
+			public const int btnTitleBarLeft = 2131165245;
+			
+			public const int btnTitleBarRight = 2131165246;
+			
+			public const int dateButton = 2131165247;
+			
+			public const int dateLabel = 2131165248;
+			
+			public const int dateValue = 2131165249;
+			
+			public const int dropDownImage = 2131165250;
+			
+			public const int dropDownLabel = 2131165251;
+			
+			public const int dropDownValue = 2131165252;
+			
+			public const int editLargeEdit = 2131165253;
+			
+			public const int editLargeLabel = 2131165254;
+			
+			public const int editSmallEdit = 2131165255;
+			
+			public const int FirstButton = 2131165256;
+			
+			public const int foto = 2131165257;
+			
+			public const int hbuttonleft = 2131165258;
+			
+			public const int hbuttonright = 2131165259;
+			
+			public const int HeaderViewButtonLeft = 2131165260;
+			
+			public const int HeaderViewButtonRight = 2131165261;
+			
+			public const int HeaderViewTitle = 2131165262;
+			
+			public const int htitle = 2131165263;
+			
+			public const int informationCellFirstRow = 2131165264;
+			
+			public const int informationCellSecondRow = 2131165265;
+			
+			public const int largeTitleCellLabel = 2131165266;
+			
+			public const int lbTitleBarTitle = 2131165267;
+			
+			public const int leftButton = 2131165268;
+			
+			public const int management_btn = 2131165269;
+			
+			public const int news_item_content = 2131165270;
+			
+			public const int news_item_label = 2131165271;
+			
+			public const int news_label = 2131165272;
+			
+			public const int news_tile = 2131165273;
+			
+			public const int onetime_btn = 2131165274;
+			
+			public const int reports_btn = 2131165275;
+			
+			public const int rightButton = 2131165276;
+			
+			public const int routes_btn = 2131165277;
+			
+			public const int SecondButton = 2131165278;
+			
+			public const int switchText = 2131165279;
+			
+			public const int switchValue = 2131165280;
+			
+			public const int title_action_button = 2131165281;
+			
+			public const int title_center_text = 2131165282;
+			
+			public const int title_left_button = 2131165283;
+			
+			public const int titleBarBack = 2131165284;
+			
+			public const int titlebarBack = 2131165285;
+			
+			public const int titlebarNext = 2131165286;
+			
+			public const int titleBarRight = 2131165287;
+			
+			public const int titleBarText = 2131165288;
+			
+			public const int titlebarText = 2131165289;
+			
+			public const int titleCellLabel = 2131165290;
+			
+			public const int titleLabel = 2131165291;
+			
+			public const int TitleText = 2131165292;
+			
+			public const int titleText = 2131165293;
+			
+			public const int titleTextView = 2131165294;
+			
+			public const int topbar_title = 2131165295;
+			
+			public const int txtHeaderTitle = 2131165296;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -360,6 +546,40 @@ namespace SolmeVo {
 			public const int tabledata = 2130903057;
 			
 			public const int TitleBar = 2130903058;
+			
+			public const int Activity_BasicTableCellGroup = 2130903059;
+			
+			public const int Activity_BasicTableCellLabel = 2130903060;
+			
+			public const int Activity_BasicTableCellText = 2130903061;
+			
+			public const int Activity_BasicTableCellUrlButton = 2130903062;
+			
+			public const int BasicTableScreen = 2130903063;
+			
+			public const int HelperDateCell = 2130903064;
+			
+			public const int HelperDropdownCell = 2130903065;
+			
+			public const int HelperDropdownFullWidthCell = 2130903066;
+			
+			public const int HelperInformationCell = 2130903067;
+			
+			public const int HelperLargeTextCell = 2130903068;
+			
+			public const int HelperSwitch = 2130903069;
+			
+			public const int HelperTextCell = 2130903070;
+			
+			public const int HelperTextFullWidthCell = 2130903071;
+			
+			public const int HelperTextLargeCell = 2130903072;
+			
+			public const int Homescreen = 2130903073;
+			
+			public const int splash_screen = 2130903074;
+			
+			public const int Title = 2130903075;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -686,6 +906,360 @@ namespace SolmeVo {
 			public const int taken_beheren_button_wijzig = 2131034196;
 			
 			public const int taken_uitvoeren_alert_taken_ophalen = 2131034197;
+			
+			public const int aanvullendeInformatie = 2131034270;
+			
+			public const int Action = 2131034271;
+			
+			public const int active = 2131034272;
+			
+			public const int addButton = 2131034273;
+			
+			public const int AdditionalInformation = 2131034274;
+			
+			public const int alert_confirmNewListMessage = 2131034275;
+			
+			public const int alert_confirmSaveNewList = 2131034276;
+			
+			public const int alert_invalidInput = 2131034277;
+			
+			public const int Answer = 2131034278;
+			
+			public const int App_Backupbutton = 2131034279;
+			
+			public const int App_Cancel = 2131034280;
+			
+			public const int App_Loading = 2131034281;
+			
+			public const int App_NoEmailAddress_Title = 2131034282;
+			
+			public const int AttachPerson_NotValid = 2131034283;
+			
+			public const int AttachPerson_Title = 2131034284;
+			
+			public const int AttachTask_Title = 2131034285;
+			
+			public const int backButton = 2131034286;
+			
+			public const int BedrijfsnaamText = 2131034287;
+			
+			public const int BedrijfstypeText = 2131034288;
+			
+			public const int Begin = 2131034289;
+			
+			public const int cameraAppNotAvailable = 2131034290;
+			
+			public const int Cancel = 2131034291;
+			
+			public const int cancel = 2131034292;
+			
+			public const int CheckHasNoPhoto = 2131034293;
+			
+			public const int checkInfo = 2131034294;
+			
+			public const int checkIsChanged = 2131034295;
+			
+			public const int CheckListCouple = 2131034296;
+			
+			public const int ChecklistDescription = 2131034297;
+			
+			public const int ChecklistName = 2131034298;
+			
+			public const int CheckSaved = 2131034299;
+			
+			public const int CheckSavedSyncOnLogin = 2131034300;
+			
+			public const int CollapseInterval = 2131034301;
+			
+			public const int Comment = 2131034302;
+			
+			public const int confirmation_btn_ok = 2131034303;
+			
+			public const int ContactpersoonText = 2131034304;
+			
+			public const int create = 2131034305;
+			
+			public const int deactivateConfirmationMessage = 2131034306;
+			
+			public const int deadline = 2131034307;
+			
+			public const int description = 2131034308;
+			
+			public const int Downloadupgrade = 2131034309;
+			
+			public const int Downloadupgradequestion = 2131034310;
+			
+			public const int email = 2131034311;
+			
+			public const int EmailAdresText = 2131034312;
+			
+			public const int EmailNotFound = 2131034313;
+			
+			public const int EmailReport = 2131034314;
+			
+			public const int End = 2131034315;
+			
+			public const int error_noInternetShort = 2131034316;
+			
+			public const int FetchingDefinitiveData = 2131034317;
+			
+			public const int FetchingLastData = 2131034318;
+			
+			public const int FieldFinished = 2131034319;
+			
+			public const int FieldForgotten = 2131034320;
+			
+			public const int Foto = 2131034321;
+			
+			public const int foto = 2131034322;
+			
+			public const int FotoAdd = 2131034323;
+			
+			public const int fotoLaden = 2131034324;
+			
+			public const int fotoToevoegen = 2131034325;
+			
+			public const int FotoView = 2131034326;
+			
+			public const int geen_internet_verbinding = 2131034327;
+			
+			public const int geenAanpassingen = 2131034328;
+			
+			public const int GettingChecklists = 2131034329;
+			
+			public const int GettingLocations = 2131034330;
+			
+			public const int goToHome = 2131034331;
+			
+			public const int graphic = 2131034332;
+			
+			public const int Home = 2131034333;
+			
+			public const int HuisnummerText = 2131034334;
+			
+			public const int InlogAanvragenLoadingText = 2131034335;
+			
+			public const int InlogAanvragenSectorText = 2131034336;
+			
+			public const int InlogAanvragenText = 2131034337;
+			
+			public const int InvalidEmailFormatMessageText = 2131034338;
+			
+			public const int klaarZetten = 2131034339;
+			
+			public const int koppelTaak = 2131034340;
+			
+			public const int LastCheck = 2131034341;
+			
+			public const int LastPerformed = 2131034342;
+			
+			public const int LijstenBeherenWordenGeladen = 2131034343;
+			
+			public const int LijstenWordenGeladen = 2131034344;
+			
+			public const int lijstLeeg = 2131034345;
+			
+			public const int lijstSelecteren = 2131034346;
+			
+			public const int list = 2131034347;
+			
+			public const int ListNameDescriptionChangedHeader = 2131034348;
+			
+			public const int ListNameDescriptionChangedMessage = 2131034349;
+			
+			public const int Loading = 2131034350;
+			
+			public const int loading_CreateCheckList = 2131034351;
+			
+			public const int loading_getLocations = 2131034352;
+			
+			public const int loadingData = 2131034353;
+			
+			public const int locationCheckNotFound = 2131034354;
+			
+			public const int LocationHeader = 2131034355;
+			
+			public const int login_button_label = 2131034356;
+			
+			public const int login_company_code = 2131034357;
+			
+			public const int login_password = 2131034358;
+			
+			public const int login_remember_password = 2131034359;
+			
+			public const int login_request_button_label = 2131034360;
+			
+			public const int login_username = 2131034361;
+			
+			public const int logout = 2131034362;
+			
+			public const int loskoppelTaak = 2131034363;
+			
+			public const int MelderName = 2131034364;
+			
+			public const int meldingDrukken = 2131034365;
+			
+			public const int meldingen = 2131034366;
+			
+			public const int meldingViaSlider = 2131034367;
+			
+			public const int meldingZoeken = 2131034368;
+			
+			public const int MissingBedrijfsnaamText = 2131034369;
+			
+			public const int MissingContactpersoonText = 2131034370;
+			
+			public const int MissingEmailAdresText = 2131034371;
+			
+			public const int MissingFieldsText = 2131034372;
+			
+			public const int MissingHuisnummerText = 2131034373;
+			
+			public const int MissingPlaatsText = 2131034374;
+			
+			public const int MissingPostcodeText = 2131034375;
+			
+			public const int MissingStraatText = 2131034376;
+			
+			public const int MissingTelefoonnummerText = 2131034377;
+			
+			public const int name = 2131034378;
+			
+			public const int NameListEmpty = 2131034379;
+			
+			public const int NewReporting = 2131034380;
+			
+			public const int NgktWordGeladen = 2131034381;
+			
+			public const int nieuw = 2131034382;
+			
+			public const int NieuwsbriefAbonnementText = 2131034383;
+			
+			public const int No = 2131034384;
+			
+			public const int no = 2131034385;
+			
+			public const int noaccesstodeeplink = 2131034386;
+			
+			public const int NoCameraAvailable = 2131034387;
+			
+			public const int NoChangesMade = 2131034388;
+			
+			public const int NoCheckListSelected = 2131034389;
+			
+			public const int NoConnection = 2131034390;
+			
+			public const int NoInternetConnection = 2131034391;
+			
+			public const int nok = 2131034392;
+			
+			public const int noNetwork = 2131034393;
+			
+			public const int NoOfflineData = 2131034394;
+			
+			public const int NoteIncorrectNotePlanned = 2131034395;
+			
+			public const int Notification = 2131034396;
+			
+			public const int NotSaved = 2131034397;
+			
+			public const int NotSavedTitle = 2131034398;
+			
+			public const int ok = 2131034399;
+			
+			public const int omschrijvingLeeg = 2131034400;
+			
+			public const int onlyFullVersion = 2131034401;
+			
+			public const int opgeslagen = 2131034402;
+			
+			public const int opgeslagenLite = 2131034403;
+			
+			public const int overdrachtsgorep = 2131034404;
+			
+			public const int Performed = 2131034405;
+			
+			public const int peronalia = 2131034406;
+			
+			public const int persoonKoppelen = 2131034407;
+			
+			public const int PlaatsText = 2131034408;
+			
+			public const int PostcodeText = 2131034409;
+			
+			public const int Remarks = 2131034410;
+			
+			public const int removePhoto = 2131034411;
+			
+			public const int ReportDescription = 2131034412;
+			
+			public const int reportings = 2131034413;
+			
+			public const int RetrieveingChecks = 2131034414;
+			
+			public const int RetrieveingFotosMessage = 2131034415;
+			
+			public const int rootlistGetting = 2131034416;
+			
+			public const int samenvatting = 2131034417;
+			
+			public const int Save = 2131034418;
+			
+			public const int save = 2131034419;
+			
+			public const int saveCurrentDoc = 2131034420;
+			
+			public const int SaveNameDescription = 2131034421;
+			
+			public const int SectorText = 2131034422;
+			
+			public const int SectorV1Text = 2131034423;
+			
+			public const int SectorV2Text = 2131034424;
+			
+			public const int send = 2131034425;
+			
+			public const int sluitappvraag = 2131034426;
+			
+			public const int Start = 2131034427;
+			
+			public const int StraatText = 2131034428;
+			
+			public const int SynchroniserenWordGeladen = 2131034429;
+			
+			public const int taakAfgehandeld = 2131034430;
+			
+			public const int TaakNietGekoppeldEnNietGevonden = 2131034431;
+			
+			public const int Task = 2131034432;
+			
+			public const int TaskDefinitiveDataTitle = 2131034433;
+			
+			public const int TelefoonnummerText = 2131034434;
+			
+			public const int TerugButtonText = 2131034435;
+			
+			public const int TimeSpend = 2131034436;
+			
+			public const int titleBarSave = 2131034437;
+			
+			public const int toegevoegdeOp = 2131034438;
+			
+			public const int Toolbar_Back = 2131034439;
+			
+			public const int unsavedChanges = 2131034440;
+			
+			public const int UserName = 2131034441;
+			
+			public const int wachtenophetinloggen = 2131034442;
+			
+			public const int wachtenophetophalenvandegegevens = 2131034443;
+			
+			public const int WebshopUrl = 2131034444;
+			
+			public const int Yes = 2131034445;
+			
+			public const int yes = 2131034446;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

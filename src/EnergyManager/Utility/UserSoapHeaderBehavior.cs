@@ -50,7 +50,7 @@ namespace EnergyManager.Utility
 		{
 			// Hooks this inspector into the client runtime so BeforeSendRequest runs for every
 			// call on the endpoint.
-			behavior.MessageInspectors.Add(this);
+			behavior.ClientMessageInspectors.Add(this);
 		}
 
 		public void AfterReceiveReply(ref Message message, object correlationState){}

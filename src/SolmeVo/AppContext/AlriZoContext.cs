@@ -11,6 +11,7 @@ using MobileService.Interface.Authentication;
 using MobileService.Interface.Check;
 using MobileService.Interface.CheckList;
 using MobileService.Interface.Location;
+using Person = MobileService.Interface.Authentication.Person;
 using MobileService.Interface.Report;
 
 namespace SolmeVo.AppContext
@@ -322,7 +323,7 @@ namespace SolmeVo.AppContext
                                                  string.Format(
                                                      "Taak {0} gewijzigd op server en app. Server versie nemen?",
                                                      check.Description),
-                                                 activity.Resources.GetString(ButtonMessages.Ok), activity.Resources.GetString(ButtonMessages.Cancel),
+                                                 activity.Resources.GetString(Resource.String.ok), activity.Resources.GetString(Resource.String.cancel),
                                                  () =>
                                                  {
                                                      // OK keeps the server version, so nothing is queued

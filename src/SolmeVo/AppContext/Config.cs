@@ -424,8 +424,8 @@ namespace SolmeVo.AppContext
 
                     try
                     {
-                        _service = new MobileServiceClient(cb, new EndpointAddress(BASE_URL));
-                        _service.Endpoint.Behaviors.Add(new UserSoapHeaderBehavior());
+                        _service = new MobileServiceClient(cb, new EndpointAddress(System.Environment.GetEnvironmentVariable("MOBILE_SERVICE_URL") ?? BASE_URL));
+                        _service.Endpoint.EndpointBehaviors.Add(new UserSoapHeaderBehavior());
                     }
                     catch (Exception ex)
                     {

@@ -7,6 +7,7 @@ using MobileService.Interface.CheckList;
 using System.Xml.Serialization;
 using MobileService.Interface.Authentication;
 using MobileService.Interface.Location;
+using Person = MobileService.Interface.Location.Person;
 using MobileService.Interface.Report;
 using SolmeVo.Helper;
 

@@ -78,7 +78,7 @@ namespace SolmeVo.Screens
         /// Unlike the other screens, the network-call count and loading indicator are ended on the
         /// calling thread, not inside RunOnUiThread.
         /// </summary>
-        private void HandleEmailReportChecksCompleted(object sender, MobileService.Interface.Check.EmailReportChecksCompletedEventArgs e)
+        private void HandleEmailReportChecksCompleted(object sender, EmailReportChecksCompletedEventArgs e)
         {
             AppContext.Config.EndNetworkCall();
             DoneLoading();

@@ -29,13 +29,13 @@ namespace SolmeVo.Screens
 			SetLayout(Resource.Layout.Homescreen);
             _random = new Random();
 
-            var btnTitle = Window.FindViewById<TextView>(Resource.Id.title_center_text);
+            var btnTitle = Window.FindViewById<TextView>(Resource.Id.topbar_title);
             btnTitle.Text = Title;
 
-            var btnAction = Window.FindViewById<Button>(Resource.Id.title_action_button);
+            var btnAction = Window.FindViewById<Button>(Resource.Id.btn_right);
 			btnAction.Visibility = ViewStates.Gone;
 
-            var btnLogout = Window.FindViewById<Button>(Resource.Id.title_left_button);
+            var btnLogout = Window.FindViewById<Button>(Resource.Id.btn_left);
             btnLogout.Visibility = ViewStates.Visible;
 
 			if (SolmeVo.AppContext.Config.IsLiteVersion)
@@ -406,7 +406,7 @@ namespace SolmeVo.Screens
         {
             Location retValue = null;
 			// The first lookup runs only with a reachable network.
-			if (Helper.Reachability.InternetConnectionStatus() != NetworkStatus.NotReachable)
+			if (Helper.Reachability.InternetConnectionStatus() != Helper.NetworkStatus.NotReachable)
 			{
                 retValue = SolmeVo.AppContext.Data.Instance.Locations.FirstOrDefault(x => x.Id == SolmeVo.AppContext.Config.LocationId.GetValueOrDefault());
 			}

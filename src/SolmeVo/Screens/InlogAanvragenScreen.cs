@@ -28,16 +28,16 @@ namespace SolmeVo.Screens
             CreateTableItems();
 
             //Title textview
-            Window.FindViewById<TextView>(Resource.Id.TitleText).Text = Title;
+            Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = Title;
 
             //Add FirstButton
-            Button button1 = Window.FindViewById<Button>(Resource.Id.FirstButton);
+            Button button1 = Window.FindViewById<Button>(Resource.Id.btn_right);
             // Both header buttons are hidden on this screen; the request is started from the
             // button row inside the form.
             button1.Visibility = ViewStates.Gone;
 
             //Add Secondbutton
-            Button button2 = Window.FindViewById<Button>(Resource.Id.SecondButton);
+            Button button2 = Window.FindViewById<Button>(Resource.Id.btn_left);
             button2.Text = Resources.GetString(Resource.String.TerugButtonText); ;
             button2.Visibility = ViewStates.Gone;
         }

@@ -84,7 +84,7 @@ namespace SolmeVo.Screens
             AppContext.Config.Service.ManageCheckListAsync(request);
         }
 
-        private void ServiceOnManageCheckListCompleted(object sender, MobileService.Interface.CheckList.ManageCheckListCompletedEventArgs e)
+        private void ServiceOnManageCheckListCompleted(object sender, ManageCheckListCompletedEventArgs e)
         {
             // Detached first so the shared service does not call this screen again for a later
             // request.

@@ -50,15 +50,15 @@ namespace SolmeVo.Screens
 			SetLayout(_viewWrapper);
 						
 			//Titel
-			TextView titleText = Window.FindViewById<TextView>(Resource.Id.titleTextView);
+			TextView titleText = Window.FindViewById<TextView>(Resource.Id.topbar_title);
 			titleText.Text = this.Title;
 			
 			//Links
-			Button backButton = Window.FindViewById<Button>(Resource.Id.backButton);
+			Button backButton = Window.FindViewById<Button>(Resource.Id.btn_left);
 			backButton.Visibility = ViewStates.Gone;		
 			
 			//Rechts
-			Button rightButton = Window.FindViewById<Button>(Resource.Id.rightButton);
+			Button rightButton = Window.FindViewById<Button>(Resource.Id.btn_right);
 			rightButton.Text = Resources.GetString(Resource.String.Home);
 			rightButton.Visibility = ViewStates.Visible;
 			rightButton.Click += delegate

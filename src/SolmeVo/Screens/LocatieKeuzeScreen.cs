@@ -9,7 +9,6 @@ using Android.Widget;
 using SolmeVo.AppContext;
 using SolmeVo.Helper.DataTable;
 using MobileService.Interface.Check;
-using MobileService.Interface.Core;
 using MobileService.Interface.Location;
 using PullToRefresharp.Android.Views;
 
@@ -41,10 +40,10 @@ namespace SolmeVo.Screens
             
             SetLayout(_viewWrapper);
 
-            Window.FindViewById<TextView>(Resource.Id.txtHeaderTitle).Text = this.Title;
-            Window.FindViewById<Button>(Resource.Id.btnBack).Visibility = ViewStates.Gone;
+            Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = this.Title;
+            Window.FindViewById<Button>(Resource.Id.btn_left).Visibility = ViewStates.Gone;
 
-            var btnBack = Window.FindViewById<Button>(Resource.Id.btnBarProfile);
+            var btnBack = Window.FindViewById<Button>(Resource.Id.btn_right);
             btnBack.Text = this.Resources.GetString(Resource.String.Home);
             btnBack.Visibility = ViewStates.Visible;
             btnBack.Click += (sender, args) => GoHome();

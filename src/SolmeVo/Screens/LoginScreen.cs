@@ -24,13 +24,13 @@ namespace SolmeVo.Screens
 			base.OnCreate(bundle);
             CreateTableItems();
 
-            var title = Window.FindViewById<TextView>(Resource.Id.HeaderViewTitle);
+            var title = Window.FindViewById<TextView>(Resource.Id.topbar_title);
             title.Text = this.Title;
             
-            var img = Window.FindViewById<Button>(Resource.Id.HeaderViewButtonRight);
+            var img = Window.FindViewById<Button>(Resource.Id.btn_right);
             img.Visibility = Android.Views.ViewStates.Gone;
 			
-            var backButton = this.Window.FindViewById<Button>(Resource.Id.HeaderViewButtonLeft);
+            var backButton = this.Window.FindViewById<Button>(Resource.Id.btn_left);
 			backButton.Visibility = Android.Views.ViewStates.Gone;
         }
 		protected override void OnResume()

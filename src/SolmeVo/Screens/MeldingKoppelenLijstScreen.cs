@@ -14,7 +14,6 @@ namespace SolmeVo.Screens
     using SolmeVo.AppContext;
     using SolmeVo.Helper;
     using SolmeVo.Helper.DataTable;
-    using MobileService.Enum;
     using MobileService.Interface.Check;
     using Android.Graphics.Drawables;
     using Android.Graphics;
@@ -48,9 +47,9 @@ namespace SolmeVo.Screens
 
         void SetupTitleBar()
         {
-            View buttonBack = this.Window.FindViewById<Button>(Resource.Id.titlebarBack);
-            Button tderightbutton = this.Window.FindViewById<Button>(Resource.Id.titlebarNext);
-            TextView title = this.Window.FindViewById<TextView>(Resource.Id.titlebarText);
+            View buttonBack = this.Window.FindViewById<Button>(Resource.Id.btn_left);
+            Button tderightbutton = this.Window.FindViewById<Button>(Resource.Id.btn_right);
+            TextView title = this.Window.FindViewById<TextView>(Resource.Id.topbar_title);
 
             // The back button is hidden, so this screen is left through Cancel or by picking a
             // list.
@@ -181,7 +180,7 @@ namespace SolmeVo.Screens
             var connection = Reachability.InternetConnectionStatus();
 
             // Only Wi-Fi counts as online here. Mobile data or no connection uses the local cache.
-            if (connection != NetworkStatus.REACHABLE_VIA_WIFI_NETWORK)
+            if (connection != NetworkStatus.Available)
             {
                 RefreshOffline();
                 return;

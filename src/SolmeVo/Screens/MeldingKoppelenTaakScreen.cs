@@ -55,14 +55,14 @@ namespace SolmeVo.Screens
 
         private void SetupTitleBar()
         {
-            Window.FindViewById<Button>(Resource.Id.btnTitleBarRight).Visibility = ViewStates.Gone;
+            Window.FindViewById<Button>(Resource.Id.btn_right).Visibility = ViewStates.Gone;
 
-            var rightBtnTitleBar = this.Window.FindViewById<Button>(Resource.Id.btnTitleBarLeft);
+            var rightBtnTitleBar = this.Window.FindViewById<Button>(Resource.Id.btn_left);
 
             // This is cleared on setup so a true value from an earlier visit does not carry over.
             ActivityHelper.PressedBackFromMeldingKoppelenTask = false;
 
-            this.Window.FindViewById<TextView>(Resource.Id.lbTitleBarTitle).Text = this.Resources.GetString(Resource.String.AttachTask_Title);
+            this.Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = this.Resources.GetString(Resource.String.AttachTask_Title);
 
             rightBtnTitleBar.Text = this.Resources.GetString(Resource.String.Toolbar_Back);
             rightBtnTitleBar.Visibility = ViewStates.Visible;

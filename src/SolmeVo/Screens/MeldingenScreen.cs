@@ -110,17 +110,17 @@ namespace SolmeVo.Screens
         {
             if (ActivityHelper.NewOneTimeTask)
             {
-                Window.FindViewById<TextView>(Resource.Id.titleBarText).Text = Title;
+                Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = Title;
             }
             else
             {
-                Window.FindViewById<TextView>(Resource.Id.titleBarText).Text = "Melding beheren";
+                Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = "Melding beheren";
             }
 
-            var titleBarBack = Window.FindViewById<Button>(Resource.Id.titleBarBack);
+            var titleBarBack = Window.FindViewById<Button>(Resource.Id.btn_left);
             titleBarBack.Visibility = ViewStates.Gone;
 
-            var titleBarRight = Window.FindViewById<Button>(Resource.Id.titleBarRight);
+            var titleBarRight = Window.FindViewById<Button>(Resource.Id.btn_right);
             titleBarRight.Text = Resources.GetString(Resource.String.titleBarSave);
             titleBarRight.Visibility = ViewStates.Visible;
             titleBarRight.Click += HandleSave;

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using SolmeVo.Helper;
 using SolmeVo.Helper.DataTable;
-using SolmeVo.Helper.RefreshList;
 using MobileService.Interface.CheckList;
 using MobileService.Interface.DefaultList;
 using PullToRefresharp.Android.Widget;
@@ -39,10 +38,10 @@ namespace SolmeVo.Screens
             // RefreshData runs, since both use _listView.
             CreateTableItems();
 
-            Window.FindViewById<TextView>(Resource.Id.titleLabel).Text = Title;
+            Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = Title;
             // No back button is shown; leaving after a successful save goes through OnBackPressed.
-            Window.FindViewById<Button>(Resource.Id.backButton).Visibility = ViewStates.Gone;
-            Button rightButton = Window.FindViewById<Button>(Resource.Id.rightButton);
+            Window.FindViewById<Button>(Resource.Id.btn_left).Visibility = ViewStates.Gone;
+            Button rightButton = Window.FindViewById<Button>(Resource.Id.btn_right);
             rightButton.Text = Resources.GetString(Resource.String.save);
             rightButton.Visibility = ViewStates.Visible;
             rightButton.Click += HandleSave;

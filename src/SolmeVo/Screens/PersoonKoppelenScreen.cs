@@ -52,10 +52,10 @@ namespace SolmeVo.Screens
 
         private void SetupTitleBar()
         {
-            Window.FindViewById<Button>(Resource.Id.btnTitleBarRight).Visibility = ViewStates.Gone;
+            Window.FindViewById<Button>(Resource.Id.btn_right).Visibility = ViewStates.Gone;
 
-            var rightBtnTitleBar = this.Window.FindViewById<Button>(Resource.Id.btnTitleBarLeft);
-            this.Window.FindViewById<TextView>(Resource.Id.lbTitleBarTitle).Text = this.Resources.GetString(Resource.String.AttachPerson_Title);
+            var rightBtnTitleBar = this.Window.FindViewById<Button>(Resource.Id.btn_left);
+            this.Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = this.Resources.GetString(Resource.String.AttachPerson_Title);
 
             rightBtnTitleBar.Text = this.Resources.GetString(Resource.String.Toolbar_Back);
             rightBtnTitleBar.Visibility = ViewStates.Visible;

@@ -32,15 +32,15 @@ namespace SolmeVo.Screens
 			CreateTableItems();
 			
 			//Titel
-			TextView titleText = Window.FindViewById<TextView>(Resource.Id.titleTextView);
+			TextView titleText = Window.FindViewById<TextView>(Resource.Id.topbar_title);
 			titleText.Text = this.Title;
 			
 			//Links
-			Button backButton = Window.FindViewById<Button>(Resource.Id.backButton);
+			Button backButton = Window.FindViewById<Button>(Resource.Id.btn_left);
 			backButton.Visibility = ViewStates.Gone;
 			
 			//Rechts
-			Button rightButton = Window.FindViewById<Button>(Resource.Id.rightButton);
+			Button rightButton = Window.FindViewById<Button>(Resource.Id.btn_right);
 			rightButton.Text = this.Resources.GetString(Resource.String.Start);
 			rightButton.Visibility = ViewStates.Visible;
 			rightButton.Click += delegate

@@ -22,14 +22,14 @@ namespace SolmeVo.Screens
 			base.OnCreate (bundle);
 			CreateTableItems ();
 
-			var titleText = Window.FindViewById<TextView>(Resource.Id.titleText);
+			var titleText = Window.FindViewById<TextView>(Resource.Id.topbar_title);
 			titleText.Text = Title;
 
-			var leftButton = Window.FindViewById<Button>(Resource.Id.leftButton);
+			var leftButton = Window.FindViewById<Button>(Resource.Id.btn_left);
 			leftButton.Text = Resources.GetString(Resource.String.backButton);
 			leftButton.Visibility = ViewStates.Gone;
 
-			var rightButton = Window.FindViewById<Button>(Resource.Id.rightButton);
+			var rightButton = Window.FindViewById<Button>(Resource.Id.btn_right);
 			rightButton.Text = Resources.GetString(Resource.String.save);
 			rightButton.Visibility = ViewStates.Visible;
 			rightButton.Click += HandleSave;

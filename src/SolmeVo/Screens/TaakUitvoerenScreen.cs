@@ -58,12 +58,12 @@ namespace SolmeVo.Screens
             _view.AddView(sourceView);
             SetLayout(_view);
 
-            Window.FindViewById<TextView>(Resource.Id.htitle).Text = Title;
+            Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = Title;
 
-            Button leftButton = Window.FindViewById<Button>(Resource.Id.hbuttonleft);
+            Button leftButton = Window.FindViewById<Button>(Resource.Id.btn_left);
             leftButton.Visibility = ViewStates.Gone;
 
-            Button rightButton = Window.FindViewById<Button>(Resource.Id.hbuttonright);
+            Button rightButton = Window.FindViewById<Button>(Resource.Id.btn_right);
             rightButton.Text = Resources.GetString(Resource.String.Save);
             rightButton.Visibility = ViewStates.Visible;
             rightButton.Click += HandleSave;

@@ -32,13 +32,13 @@ namespace SolmeVo.Screens
 
 		private void SetupTitleBar()
 		{
-			var titleText = Window.FindViewById<TextView>(Resource.Id.titleText);
+			var titleText = Window.FindViewById<TextView>(Resource.Id.topbar_title);
 			titleText.Text = Title;
 
-			var leftButton = Window.FindViewById<Button>(Resource.Id.leftButton);
+			var leftButton = Window.FindViewById<Button>(Resource.Id.btn_left);
 			leftButton.Visibility = ViewStates.Gone;
 
-			var rightButton = Window.FindViewById<Button>(Resource.Id.rightButton);
+			var rightButton = Window.FindViewById<Button>(Resource.Id.btn_right);
 			rightButton.Text = Resources.GetString(Resource.String.addButton);
 			rightButton.Visibility = ViewStates.Visible;
 			rightButton.Click += (sender, args) => StartActivity (typeof (LijstBeherenScreen));
@@ -120,7 +120,7 @@ namespace SolmeVo.Screens
 		{
 			// Without a connection, only an alert is shown and the list keeps its previous
 			// contents.
-			if (Reachability.InternetConnectionStatus() == Config.NetworkStatus.NotReachable) {
+			if (Reachability.InternetConnectionStatus() == NetworkStatus.NotReachable) {
 				ShowAlert (Resources.GetString (Resource.String.noNetwork), null);
 				return;
 			}

@@ -39,22 +39,22 @@ namespace SolmeVo.Screens
 
         private void SetupTitleBar()
         {
-            Window.FindViewById<Button>(Resource.Id.btnBack).Visibility = ViewStates.Gone;
+            Window.FindViewById<Button>(Resource.Id.btn_left).Visibility = ViewStates.Gone;
 
-            var buttonHome = Window.FindViewById<Button>(Resource.Id.btnBarProfile);
+            var buttonHome = Window.FindViewById<Button>(Resource.Id.btn_right);
 
             // The title bar has two modes: in normal task mode it shows a Home button, and in
             // one-time-task mode the same button starts a new report.
             if (!ActivityHelper.OneTimeTasks)
             {
-                Window.FindViewById<TextView>(Resource.Id.txtHeaderTitle).Text = this.Title;
+                Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = this.Title;
                 buttonHome.Text = this.Resources.GetString(Resource.String.Home);
                 buttonHome.Visibility = ViewStates.Visible;
                 buttonHome.Click += (sender, args) => GoHome();
                 return;
             }
 
-            Window.FindViewById<TextView>(Resource.Id.txtHeaderTitle).Text = this.Resources.GetString(Resource.String.reportings);
+            Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = this.Resources.GetString(Resource.String.reportings);
             buttonHome.Text = this.Resources.GetString(Resource.String.NewReporting);
             buttonHome.Visibility = ViewStates.Visible;
             buttonHome.Click += (sender, args) =>
@@ -205,7 +205,7 @@ namespace SolmeVo.Screens
             AlriZoContext.Instance.Synchronize();	
         }
 
-        private void HandleSyncDone(object sender, MobileService.Interface.Core.GetSyncListCompletedEventArgs e)
+        private void HandleSyncDone(object sender, GetSyncListCompletedEventArgs e)
         {
             // Unsubscribing first means the handler runs once per sync. Without it, each OnResume
             // would add another handler on the shared context.

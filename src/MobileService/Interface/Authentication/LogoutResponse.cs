@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace MobileService.Interface.Authentication
+{
+    [DataContract]
+    public class LogoutResponse : Response
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace MobileService.Interface.Check
+{
+    [DataContract]
+    public class SaveOneTimeCheckResponse : Response
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace MobileService.Interface.CheckList
+{
+    [DataContract]
+    public class GetCheckListsResponse : Response
+    {
+        [DataMember]
+        public CheckList[] CheckLists { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace MobileService.Interface.CheckList
+{
+    [DataContract]
+    public class ManageCheckListResponse : Response
+    {
+    }
+}

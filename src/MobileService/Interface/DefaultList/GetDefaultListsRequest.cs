@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace MobileService.Interface.DefaultList
+{
+    [DataContract]
+    public class GetDefaultListsRequest : Request
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace MobileService.Interface.Location
+{
+    [DataContract]
+    public class GetLocationsRequest : Request
+    {
+    }
+}

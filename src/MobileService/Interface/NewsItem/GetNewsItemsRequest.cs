@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace MobileService.Interface.NewsItem
+{
+    [DataContract]
+    public class GetNewsItemsRequest : Request
+    {
+    }
+}
