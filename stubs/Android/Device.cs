@@ -38,7 +38,7 @@ namespace Android.Device
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
             Host.Start(_app, _dataFolder);
-            Host.WaitQuiet();
+            Host.WaitQuiet(2500);
             return Screen();
         }
 
@@ -63,7 +63,8 @@ namespace Android.Device
             string error = null;
             try { Host.Invoke(() => Do(command.Trim())); }
             catch (Exception ex) { error = "! " + (ex is TargetInvocationException t ? t.InnerException : ex).Message; }
-            Host.WaitQuiet();
+            // Starting a screen may hand work to a background thread first (the splash screen does).
+            Host.WaitQuiet(command.StartsWith("open ") || command.StartsWith("start ") ? 1500 : 700);
             var screen = Screen();
             return error == null ? screen : error + Environment.NewLine + screen;
         }

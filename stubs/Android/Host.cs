@@ -98,12 +98,12 @@ namespace Android.App
         }
 
         // Runs the posted UI work until nothing has happened for a moment and no service call is open.
-        internal static void WaitQuiet(int quietMs = 300, int maxMs = 60000)
+        internal static void WaitQuiet(int quietMs = 700, int maxMs = 60000)
         {
             var start = Environment.TickCount64;
             while (Environment.TickCount64 - start < maxMs)
             {
-                var idle = Queue.Count == 0 && Volatile.Read(ref _busy) == 0 && Volatile.Read(ref Operations) <= 0;
+                var idle = Queue.Count == 0 && Volatile.Read(ref _busy) == 0 && Volatile.Read(ref Operations) <= 0 && ThreadPool.PendingWorkItemCount == 0;
                 if (idle && Environment.TickCount64 - _lastWork >= quietMs) return;
                 Thread.Sleep(20);
             }
