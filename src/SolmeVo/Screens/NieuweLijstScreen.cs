@@ -70,7 +70,7 @@ namespace SolmeVo.Screens
 
             ShowAlertWithCancel(Resources.GetString(Resource.String.alert_confirmSaveNewList),
                 string.Format(Resources.GetString(Resource.String.alert_confirmNewListMessage), _selectedDefaultListName),
-                Resources.GetString(Resource.String.cancel), Resources.GetString(Resource.String.create), () =>
+                Resources.GetString(Resource.String.create), Resources.GetString(Resource.String.cancel), () =>
                 {
                     // Set before the call so the previous screen reloads once this one closes,
                     // even though the request outcome is not yet known.
