@@ -192,6 +192,7 @@ namespace Android.Device
             if (view == null || view.Visibility != ViewStates.Visible) return;
             if (view is ExpandableListView tree)
             {
+                foreach (var h in tree.Headers) PrintView(sb, h, indent);
                 foreach (var row in tree.BuildTree())
                     sb.AppendLine(indent + (row.Key.Item2 < 0 ? (row.Key.Item1 + 1) + ". " : "  " + (row.Key.Item1 + 1) + "." + (row.Key.Item2 + 1) + " ") + RowText(row.Value));
                 return;
