@@ -1,0 +1,108 @@
+using SkiaSharp;
+using Xunit;
+
+namespace SolmeVo.Tests;
+
+// Jobs 6-10: choose a location, run lists and tasks, perform a task, its photo, the first synchronisation.
+public class RunListsTests
+{
+    // Home's routes button → the lite notice → LocatieKeuzeScreen → the first location's lists.
+    static AppSession AtLists(bool tapLocation = true)
+    {
+        var app = new AppSession();
+        app.Do("tap routes_btn");
+        app.Do("dialog OK");
+        if (tapLocation) app.Do("tap Akkerbouwbedrijf De Ploeg");
+        return app;
+    }
+
+    [Fact]
+    public void ChooseLocationFromSeveralAndPullToRefresh()
+    {
+        using var app = AtLists(tapLocation: false);
+        app.Shows("== Locaties ==", "1. informationCellFirstRow: Akkerbouwbedrijf De Ploeg", "2. informationCellFirstRow: Melkveebedrijf Weidezicht");
+        app.Do("pull");
+        app.Shows("Akkerbouwbedrijf De Ploeg", "Melkveebedrijf Weidezicht");
+        app.Do("tap 2");
+        app.Shows("== Lijsten ==", "Melkveebedrijf Weidezicht", "Melkstal");
+    }
+
+    [Fact]
+    public void ListsOfTheLocationOpenTheirTasksGroupedPerList()
+    {
+        using var app = AtLists();
+        app.Shows("== Lijsten ==", "Dagelijkse controle", "Brandveiligheid");
+        Assert.DoesNotContain("Melkstal", app.Screen);
+        app.Do("tap Brandveiligheid");
+        app.Shows("== Taken ==", "Akkerbouwbedrijf De Ploeg: Brandveiligheid", "1. Elektra", "Meterkast inspecteren", "2. Blusmiddelen", "2.1 informationCellFirstRow: 1. Brandblussers controleren");
+        app.Do("tap 1. Brandblussers controleren");
+        app.Do("tap Webshop");
+        app.Shows("== Taak uitvoeren ==", "opened http://www.shop.example/brandblussers");
+    }
+
+    [Fact]
+    public void PerformTaskFinishedAndForgottenClearEachOtherAndPerformedNeedsOne()
+    {
+        using var app = AtLists();
+        app.Do("tap Dagelijkse controle");
+        app.Do("tap 2. Hekwerk nalopen");
+        app.Do("tap Aanvullende informatie");
+        app.Shows("Let op de schrikdraad langs het weiland.");
+        app.Do("dialog OK");
+        app.Do("tap Opslaan");
+        app.Shows("Er zijn geen wijzigingen gemaakt.");
+        app.Do("dialog OK");
+        app.Do("tap 2. Hekwerk nalopen");
+        app.Do("check Uitgevoerd");
+        app.Do("tap Opslaan");
+        app.Shows("Kies eerst klaar of vergeten.");
+        app.Do("dialog OK");
+        app.Do("check Klaar");
+        Assert.Contains("switchText: Klaar\n  switchValue: [ ] \n  switchText: Vergeten\n  switchValue: [x]", app.Do("check Vergeten").Replace("\r", ""));
+        app.Do("type Opmerking paal scheef");
+        app.Do("back");
+        app.Shows("Wilt u ze opslaan?", "[Ja] [Nee]");
+        app.Do("dialog Ja");
+        app.Shows("De taak is opgeslagen.");
+        // Performed: it leaves the list (kept on the device in the lite build).
+        Assert.DoesNotContain("Hekwerk nalopen", app.Do("dialog OK"));
+        app.Shows("== Taken ==", "Drinkbakken controleren");
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Do("check Vergeten");
+        app.Do("type Opmerking later");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        // Forgotten without performed stays, and opens again as forgotten with its comment.
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Shows("switchText: Vergeten\n  switchValue: [x]", "editLargeEdit: [later]");
+    }
+
+    // A landscape JPEG whose EXIF orientation (6) says: turn 90° to show it upright.
+    static string MakePhoto(string folder)
+    {
+        using var bitmap = new SKBitmap(2048, 1024);
+        bitmap.Erase(SKColors.Green);
+        var jpeg = bitmap.Encode(SKEncodedImageFormat.Jpeg, 80).ToArray();
+        byte[] tiff = { 0x4D, 0x4D, 0, 0x2A, 0, 0, 0, 8, 0, 1, 0x01, 0x12, 0, 3, 0, 0, 0, 1, 0, 6, 0, 0, 0, 0, 0, 0, 0, 0 };
+        var exif = "Exif\0\0"u8.ToArray().Concat(tiff).ToArray();
+        var app1 = new byte[] { 0xFF, 0xE1, (byte)((exif.Length + 2) >> 8), (byte)(exif.Length + 2) }.Concat(exif);
+        var file = Path.Combine(folder, "photo.jpg");
+        File.WriteAllBytes(file, jpeg.Take(2).Concat(app1).Concat(jpeg.Skip(2)).ToArray());
+        return file;
+    }
+
+    [Fact]
+    public void PhotoOfTaskIsScaledTurnedShownAndDeleted()
+    {
+        using var app = AtLists();
+        app.Do("tap Dagelijkse controle");
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Do("tap Foto toevoegen");
+        app.Do("camera " + MakePhoto(app.Folder));
+        app.Do("tap Foto bekijken");
+        app.Shows("== Foto ==", "(image 512x1024)");
+        app.Do("tap Verwijderen");
+        app.Shows("== Taak uitvoeren ==", "<Foto toevoegen>");
+        Assert.DoesNotContain("Foto bekijken", app.Screen);
+    }
+}
