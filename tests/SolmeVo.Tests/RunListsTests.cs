@@ -1,4 +1,9 @@
+using System.Reflection;
+using System.ServiceModel;
+using MobileService.Interface.Authentication;
+using MobileService.Interface.Check;
 using SkiaSharp;
+using SolmeVo.AppContext;
 using Xunit;
 
 namespace SolmeVo.Tests;
@@ -103,6 +108,53 @@ public class RunListsTests
         app.Shows("== Foto ==", "(image 512x1024)");
         app.Do("tap Verwijderen");
         app.Shows("== Taak uitvoeren ==", "<Foto toevoegen>");
-        Assert.DoesNotContain("Foto bekijken", app.Screen);
+        // Saved after the delete, the photo stays gone.
+        app.Do("check Vergeten");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Shows("<Foto toevoegen>");
+    }
+
+    // Another device of the same user, talking to the server directly.
+    static IMobileService OtherDevice(AppSession app)
+    {
+        var binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport) { AllowCookies = true };
+        var service = new ChannelFactory<IMobileService>(binding, new EndpointAddress(app.Server.Url)).CreateChannel();
+        var password = (string)typeof(Config).GetField("LITE_PASSWORD", BindingFlags.NonPublic | BindingFlags.Static).GetRawConstantValue();
+        service.EndLogin(service.BeginLogin(new LoginRequest { CompanyCode = "10046", Username = "Appuser", Password = password }, null, null));
+        return service;
+    }
+
+    static Check ServerCheck(IMobileService server, string description) =>
+        server.EndGetChecks(server.BeginGetChecks(new GetChecksRequest { CheckListId = 10, LocationId = 1 }, null, null)).Checks.Single(c => c.Description == description);
+
+    [Fact]
+    public void SynchronisingSendsChangesKeptOnTheDeviceAndAsksOnACollision()
+    {
+        using var app = AtLists();
+        var files = Path.Combine(app.Folder, "device", "files");
+        Assert.True(File.Exists(Path.Combine(files, "AllChecks_Appuser_LITE.xml")), "root lists kept on the device");
+        app.Do("tap Dagelijkse controle");
+        app.Do("tap 2. Hekwerk nalopen");
+        app.Do("check Vergeten");
+        app.Do("type Opmerking paal scheef");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        app.Do("back");
+        var server = OtherDevice(app);
+        var check = ServerCheck(server, "Hekwerk nalopen");
+        check.Xcomment = "paal vervangen";
+        Assert.True(server.EndPerformChecks(server.BeginPerformChecks(new PerformChecksRequest { Checks = new[] { check } }, null, null)).Success);
+        // Without lists on the device the lists screen synchronises again (in the lite build only then).
+        File.Delete(Path.Combine(files, "CheckList_Appuser_LITE.xml"));
+        app.Do("pull");
+        app.Shows("Taak Hekwerk nalopen gewijzigd op server en app. Server versie nemen?");
+        app.Do("dialog Annuleren");
+        app.Shows("== Lijsten ==", "Dagelijkse controle");
+        app.Do("wait 1");
+        check = ServerCheck(server, "Hekwerk nalopen");
+        Assert.Equal("paal scheef", check.Xcomment);
+        Assert.False(check.BooleanValue);
     }
 }

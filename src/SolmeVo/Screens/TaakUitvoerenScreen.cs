@@ -226,7 +226,7 @@ namespace SolmeVo.Screens
             {
                 item.Name = Resources.GetString(Resource.String.FotoAdd);
             }
-            _fotoVerwijderd = true;
+            _fotoVerwijderd = true; _fotoGemaakt = false;
             RefreshData();
         }
 
