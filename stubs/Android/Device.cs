@@ -235,6 +235,7 @@ namespace Android.Device
         {
             var views = Visible().ToList();
             return views.FirstOrDefault(v => Host.IdName(v.Id) == target)
+                ?? views.OfType<TextView>().FirstOrDefault(v => v.Text == target && v.HasClickHandler)
                 ?? views.OfType<TextView>().FirstOrDefault(v => v.Text == target)
                 ?? views.OfType<TextView>().FirstOrDefault(v => string.Equals(v.Text?.Trim(), target, StringComparison.OrdinalIgnoreCase))
                 ?? throw new InvalidOperationException("Nothing on the screen is called " + target);

@@ -139,6 +139,8 @@ public static class StubServer
 			store.Open(OpenFlags.ReadWrite);
 			if (store.Certificates.Find(X509FindType.FindByThumbprint, cert.Thumbprint, false).Count == 0)
 				store.Add(X509CertificateLoader.LoadCertificate(cert.RawData));
+			foreach (var stale in store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, "CN=localhost", false))
+				if (stale.Thumbprint != cert.Thumbprint) store.Remove(stale); // two localhost roots break the chain
 			return cert;
 		}
 	}

@@ -14,11 +14,12 @@ public sealed class AppSession : IDisposable
 {
     static readonly string[] AppAssemblies = { "SolmeVo", "Mono.Android", "HockeyApp", "PullToRefresharp" };
     static int _count;
-    static readonly string Home = Environment.GetEnvironmentVariable("HOME");
+    static string Home;
 
     [ModuleInitializer]
     internal static void PinCertificateStore()
     {
+        Home = Environment.GetEnvironmentVariable("HOME");
         using var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
         store.Open(OpenFlags.ReadOnly);
     }
