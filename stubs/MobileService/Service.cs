@@ -116,11 +116,12 @@ public sealed class Service
 			if (op == "Login")
 			{
 				var q = (LoginRequest)request;
-				var u = string.IsNullOrEmpty(q.Token)
+				var byPassword = string.IsNullOrEmpty(q.Token) || !string.IsNullOrEmpty(q.Username); // typed credentials win over a stored token
+				var u = byPassword
 					? S.Users.FirstOrDefault(x => x.Company == q.CompanyCode?.Trim() && string.Equals(x.Username, q.Username?.Trim(), StringComparison.OrdinalIgnoreCase) && x.Password == q.Password)
 					: S.Users.FirstOrDefault(x => Token(x) == q.Token);
 				if (u == null)
-					return new LoginResponse { Success = false, Message = string.IsNullOrEmpty(q.Token) ? "Onjuiste gebruikersnaam of wachtwoord" : "Uw inlogcode is niet meer geldig, meldt u opnieuw aan" };
+					return new LoginResponse { Success = false, Message = byPassword ? "Onjuiste gebruikersnaam of wachtwoord" : "Uw inlogcode is niet meer geldig, meldt u opnieuw aan" };
 				_sessions[cookie = Guid.NewGuid().ToString("N")] = u;
 				return new LoginResponse
 				{
