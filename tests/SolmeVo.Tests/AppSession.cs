@@ -26,11 +26,11 @@ public sealed class AppSession : IDisposable
 
     readonly object _device;
     readonly MethodInfo _execute;
-    public stub::MobileServiceStub.StubHandle Server { get; }
+    public stub::MobileServiceStub.StubHandle Server { get; private set; }
     public string Folder { get; }
     public string Screen { get; private set; }
 
-    public AppSession(bool withServer = true)
+    public AppSession(bool withServer = true, string url = null)
     {
         Folder = Directory.CreateTempSubdirectory("solmevo-test").FullName;
         Environment.SetEnvironmentVariable("HOME", Home);
@@ -39,7 +39,7 @@ public sealed class AppSession : IDisposable
             Server = stub::MobileServiceStub.StubServer.Start(0, Path.Combine(Folder, "server"));
             Environment.SetEnvironmentVariable("MOBILE_SERVICE_URL", Server.Url);
         }
-        else Environment.SetEnvironmentVariable("MOBILE_SERVICE_URL", "https://localhost:1/MobileService/MobileService.svc");
+        else Environment.SetEnvironmentVariable("MOBILE_SERVICE_URL", url ?? "https://localhost:1/MobileService/MobileService.svc");
         var dir = Path.GetDirectoryName(typeof(AppSession).Assembly.Location);
         var context = new IsolatedContext("app" + Interlocked.Increment(ref _count), dir);
         var app = context.LoadFromAssemblyName(new AssemblyName("SolmeVo"));
@@ -56,6 +56,14 @@ public sealed class AppSession : IDisposable
     {
         foreach (var text in texts) Xunit.Assert.True(Screen.Contains(text), "Expected \"" + text + "\" on:\n" + Screen);
         return Screen;
+    }
+
+    // Stops the server and starts a fresh one on the same port: every session ends, as when the server restarts.
+    public void RestartServer()
+    {
+        var port = Server.Port;
+        Server.Dispose();
+        Server = stub::MobileServiceStub.StubServer.Start(port, Path.Combine(Folder, "server"));
     }
 
     public string Outbox => Path.Combine(Folder, "server", "outbox");
