@@ -62,4 +62,105 @@ public class LoginAndHomeTests
         app.Shows("Er is een timeout opgetreden");
         listener.Stop();
     }
+
+    [Fact]
+    public void DeepLinksOpenTheCheckOrOnlyStart()
+    {
+        using var app = new AppSession();
+        app.Do("open pelverix://1;10;5001");
+        app.Shows("== Taak uitvoeren ==", "Drinkbakken controleren");
+        app.Do("back");
+        app.Do("open http://www.agri-links.example/goo?1;10;6001");
+        app.Shows("== Melding doen ==", "Kapotte lamp in de schuur");
+        app.Do("back");
+        app.Do("open pelverix://startapp");
+        app.Shows("== Home ==");
+        Assert.DoesNotContain("-- dialog --", app.Screen);
+        app.Do("open pelverix://2;12;5001");
+        app.Shows("U heeft geen toegang tot deze taak.");
+    }
+
+    [Fact]
+    public void LoginRequestNamesMissingFieldsRefusesBadAddressAndSends()
+    {
+        using var app = new AppSession();
+        app.Do("start LoginScreen");
+        app.Do("tap Inlog aanvragen");
+        app.Do("type Bedrijfsnaam Hoeve Zonnedal");
+        app.Do("tap basicCellUrlButtonButton");
+        app.Shows("niet ingevuld: contactpersoon, straat, huisnummer, postcode, plaats, telefoonnummer, e-mailadres");
+        app.Do("dialog OK");
+        foreach (var (field, value) in new[] { ("Contactpersoon", "Piet"), ("Straat", "Dorpsweg"), ("Huisnummer", "12"), ("Postcode", "1234 AB"), ("Plaats", "Ede"), ("Telefoonnummer", "0612345678"), ("E-mailadres", "piet@@x") })
+            app.Do($"type {field} {value}");
+        app.Do("tap basicCellUrlButtonButton");
+        app.Shows("Het e-mailadres is ongeldig.");
+        app.Do("dialog OK");
+        app.Do("type E-mailadres piet@zonnedal.example");
+        app.Do("tap dropDownImage");
+        app.Do("dialog 1");
+        app.Do("check Nieuwsbrief ontvangen");
+        app.Do("tap basicCellUrlButtonButton");
+        app.Shows("Uw aanvraag is verzonden.");
+        app.Do("dialog OK");
+        app.Shows("== Aanmelden ==");
+        var mail = File.ReadAllText(Assert.Single(Directory.GetFiles(app.Outbox)));
+        Assert.Contains("Bedrijfsnaam: Hoeve Zonnedal", mail);
+        Assert.Contains("Sector: Sector1", mail);
+        Assert.Contains("Nieuwsbrief: Nee", mail);
+    }
+
+    [Fact]
+    public void HomeRotatesNewsOpensUrlsGatesAndAsksBeforeClosing()
+    {
+        using var app = new AppSession();
+        var tile = app.Shows("news_label: Meldingen [3]").Split('\n').First(l => l.Contains("news_tile:"));
+        for (var i = 0; i < 5 && app.Screen.Contains(tile); i++) app.Do("wait 6");
+        Assert.DoesNotContain(tile, app.Screen);
+        Assert.Contains("opened http://www.news.example/", app.Do("tap news_tile"));
+        app.Do("tap Upgrade");
+        Assert.Contains("opened https://play.google.com/store/apps/details?id=com.example.serviceapp", app.Do("dialog OK"));
+        Assert.Contains("opened http://www.vendor.example/voorkomen", app.Do("tap alrizo_btn"));
+        foreach (var gated in new[] { "onetime_btn", "management_btn", "reports_btn" })
+        {
+            app.Do("tap " + gated);
+            app.Shows("Alleen beschikbaar in de volledige versie.");
+            app.Do("dialog OK");
+        }
+        app.Do("back");
+        app.Shows("Wilt u de app afsluiten?");
+        app.Do("dialog Nee");
+        app.Do("back");
+        app.Shows("Wilt u de app afsluiten?");
+        Assert.Contains("app closed", app.Do("dialog Ja"));
+    }
+
+    [Fact]
+    public void OfflineScreensUseWhatTheDeviceKeeps()
+    {
+        using var app = new AppSession();
+        app.Do("tap routes_btn");
+        app.Do("dialog OK");
+        app.Do("tap 1");
+        app.Do("back");
+        app.Do("back");
+        app.Do("net off");
+        app.Do("open pelverix://1;10;5002");
+        app.Shows("== Taak uitvoeren ==", "Hekwerk nalopen", "Geen internetverbinding.");
+        app.Do("back");
+        app.Do("tap routes_btn");
+        app.Do("dialog OK");
+        app.Do("tap 1");
+        app.Shows("Dagelijkse controle");
+        app.Do("tap 2");
+        app.Do("tap 1.2");
+        app.Do("check Klaar");
+        app.Do("check Uitgevoerd");
+        app.Do("tap Opslaan");
+        app.Shows("De taak is opgeslagen.");
+        app.Do("start LijstenBeherenScreen");
+        app.Shows("Geen verbinding.");
+        app.Do("start LoginScreen");
+        app.Do("tap Aanmelden");
+        app.Shows("Geen internetverbinding.");
+    }
 }
