@@ -37,7 +37,7 @@ namespace Android.Device
             var home = Path.GetFullPath(Path.Combine(_dataFolder, "files"));
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
-            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", home);
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", home); // SpecialFolder.Personal is the files dir, as on Xamarin.Android
             Host.Start(_app, _dataFolder);
             Host.WaitQuiet(2500);
             return Screen();
@@ -237,6 +237,7 @@ namespace Android.Device
         {
             var views = Visible().ToList();
             return views.FirstOrDefault(v => Host.IdName(v.Id) == target)
+                ?? views.OfType<TextView>().FirstOrDefault(v => v.Text == target && v.HasClickHandler)
                 ?? views.OfType<TextView>().FirstOrDefault(v => v.Text == target)
                 ?? views.OfType<TextView>().FirstOrDefault(v => string.Equals(v.Text?.Trim(), target, StringComparison.OrdinalIgnoreCase))
                 ?? throw new InvalidOperationException("Nothing on the screen is called " + target);

@@ -14,22 +14,23 @@ public sealed class AppSession : IDisposable
 {
     static readonly string[] AppAssemblies = { "SolmeVo", "Mono.Android", "HockeyApp", "PullToRefresharp" };
     static int _count;
-    static readonly string Home = Environment.GetEnvironmentVariable("HOME");
+    static string Home;
 
     [ModuleInitializer]
     internal static void PinCertificateStore()
     {
+        Home = Environment.GetEnvironmentVariable("HOME");
         using var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
         store.Open(OpenFlags.ReadOnly);
     }
 
     readonly object _device;
     readonly MethodInfo _execute;
-    public stub::MobileServiceStub.StubHandle Server { get; }
+    public stub::MobileServiceStub.StubHandle Server { get; private set; }
     public string Folder { get; }
     public string Screen { get; private set; }
 
-    public AppSession(bool withServer = true)
+    public AppSession(bool withServer = true, string url = null)
     {
         Folder = Directory.CreateTempSubdirectory("solmevo-test").FullName;
         Environment.SetEnvironmentVariable("HOME", Home);
@@ -38,7 +39,7 @@ public sealed class AppSession : IDisposable
             Server = stub::MobileServiceStub.StubServer.Start(0, Path.Combine(Folder, "server"));
             Environment.SetEnvironmentVariable("MOBILE_SERVICE_URL", Server.Url);
         }
-        else Environment.SetEnvironmentVariable("MOBILE_SERVICE_URL", "https://localhost:1/MobileService/MobileService.svc");
+        else Environment.SetEnvironmentVariable("MOBILE_SERVICE_URL", url ?? "https://localhost:1/MobileService/MobileService.svc");
         var dir = Path.GetDirectoryName(typeof(AppSession).Assembly.Location);
         var context = new IsolatedContext("app" + Interlocked.Increment(ref _count), dir);
         var app = context.LoadFromAssemblyName(new AssemblyName("SolmeVo"));
@@ -55,6 +56,14 @@ public sealed class AppSession : IDisposable
     {
         foreach (var text in texts) Xunit.Assert.True(Screen.Contains(text), "Expected \"" + text + "\" on:\n" + Screen);
         return Screen;
+    }
+
+    // Stops the server and starts a fresh one on the same port: every session ends, as when the server restarts.
+    public void RestartServer()
+    {
+        var port = Server.Port;
+        Server.Dispose();
+        Server = stub::MobileServiceStub.StubServer.Start(port, Path.Combine(Folder, "server"));
     }
 
     public string Outbox => Path.Combine(Folder, "server", "outbox");
