@@ -37,6 +37,7 @@ namespace Android.Device
             var home = Path.GetFullPath(Path.Combine(_dataFolder, "files"));
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", home);
             Host.Start(_app, _dataFolder);
             Host.WaitQuiet(2500);
             return Screen();
