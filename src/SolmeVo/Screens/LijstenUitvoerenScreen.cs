@@ -149,7 +149,7 @@ namespace SolmeVo.Screens
 		{
 		   	var connectionStatus = Helper.Reachability.InternetConnectionStatus();
             Console.WriteLine(connectionStatus.ToString());
-			if (Helper.Reachability.InternetConnectionStatus() != Helper.NetworkStatus.NotReachable)
+			if (Helper.Reachability.InternetConnectionStatus() == Helper.NetworkStatus.NotReachable)
 			{
 				_listView.OnRefreshCompleted();
 				RefreshOffline();

@@ -1031,11 +1031,11 @@ namespace SolmeVo.Screens
                     }
 
                     // in offline checks
-                    if (ActivityHelper.AttachOneTimeTaskToListId != 0)
+                    if (currentCheck.Id == 0)
                     {
                         var list =
                             Data.Instance.RootCheckLists.FirstOrDefault(
-                                x => x.Id == ActivityHelper.AttachOneTimeTaskToListId);
+                                x => x.Id == currentCheck.CheckListId);
 
                         currentCheck.CheckListName = list.CheckListName;
                     }
