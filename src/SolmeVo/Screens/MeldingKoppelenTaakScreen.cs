@@ -224,7 +224,7 @@ namespace SolmeVo.Screens
                 return;
             }
 
-            if (Reachability.InternetConnectionStatus() != NetworkStatus.NotReachable)
+            if (Reachability.InternetConnectionStatus() == NetworkStatus.NotReachable)
             {
                 this.RefreshOffline();
                 return;

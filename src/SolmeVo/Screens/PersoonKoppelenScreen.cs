@@ -184,14 +184,14 @@ namespace SolmeVo.Screens
         {
             // This tests the saved CheckLists, not the saved persons. With none saved it goes on
             // to the network check.
-            if (Config.IsLiteVersion && Data.Instance.CheckLists.Any())
+            if (Config.IsLiteVersion && Data.Instance.Persons.Any())
             {
                 // If this is the lite version, there wouldn't be new data, so just use the Offline data
                 this.RefreshOffline();
                 return;
             }
 
-            if (Reachability.InternetConnectionStatus() != NetworkStatus.NotReachable)
+            if (Reachability.InternetConnectionStatus() == NetworkStatus.NotReachable)
             {
                 this.RefreshOffline();
                 return;
