@@ -1,0 +1,85 @@
+using Xunit;
+
+namespace SolmeVo.Tests;
+
+// Jobs 11-14: one-time reports behind the lite gate, a report, linking a task and a person.
+public class OneTimeReportTests
+{
+    static AppSession OneTimeLists()
+    {
+        var app = new AppSession();
+        foreach (var c in new[] { "tap routes_btn", "dialog Ok", "tap 1", "tap Home", "tap onetime_btn", "dialog Ok" }) app.Do(c);
+        app.Do("start LijstenUitvoerenScreen");
+        return app;
+    }
+
+    [Fact]
+    public void OneTimeListsShowOpenCountsAndTheirReports()
+    {
+        using var app = OneTimeLists();
+        app.Shows("Dagelijkse controle [1]", "Brandveiligheid [1]");
+        app.Do("tap 2");
+        app.Shows("topbar_title: Meldingen", "btn_right: <Nieuwe melding>", "Kapotte lamp in de schuur");
+    }
+
+    [Fact]
+    public void NewAndExistingReportsAreKeptOnTheDeviceAndMoveTheCountOnHome()
+    {
+        using var app = OneTimeLists();
+        app.Do("tap 2");
+        app.Do("tap Nieuwe melding");
+        app.Do("type editSmallEdit Deur kapot");
+        app.Do("tap Opslaan");
+        app.Shows("De melding is op het apparaat opgeslagen.");
+        app.Do("dialog OK");
+        app.Shows("Deur kapot", "Kapotte lamp in de schuur");
+        app.Do("start Homescreen");
+        app.Shows("news_label: Meldingen [4]");
+        app.Do("start LijstenUitvoerenScreen");
+        app.Do("tap 2");
+        app.Do("tap 1.1");
+        app.Shows("topbar_title: Melding beheren", "editLargeEdit: [Lamp boven de deur]", "largeTitleCellLabel: Jan Bakker");
+        app.Do("check OK");
+        app.Do("check Taak afgehandeld");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        Assert.DoesNotContain("Kapotte lamp", app.Screen);
+        app.Do("start Homescreen");
+        app.Shows("news_label: Meldingen [2]");
+    }
+
+    [Fact]
+    public void TaskOfAComposedListIsLinkedAndUnlinked()
+    {
+        using var app = OneTimeLists();
+        app.Do("tap 3");
+        app.Do("tap Nieuwe melding");
+        app.Shows("dropDownValue: Selecteer een lijst");
+        app.Do("tap Taak koppelen");
+        app.Shows("== Lijst kiezen ==", "Blusmiddelen", "Elektra");
+        app.Do("tap 2.1");
+        app.Shows("== Taak koppelen ==", "Meterkast inspecteren");
+        app.Do("tap 1.1");
+        app.Shows("<Taak loskoppelen>", "titleCellLabel: Meterkast inspecteren", "titleCellLabel: Elektra");
+        app.Do("tap Taak loskoppelen");
+        app.Do("tap Annuleren");
+        app.Shows("<Taak koppelen>", "editSmallEdit: [Meterkast inspecteren]");
+    }
+
+    [Fact]
+    public void PersonIsLinkedAndOneWithoutValidAddressAsksFirst()
+    {
+        using var app = OneTimeLists();
+        app.Do("tap 2");
+        app.Do("tap Nieuwe melding");
+        app.Do("tap Persoon koppelen");
+        app.Shows("Eigen relaties", "Petra de Vries", "Hoeveland relaties", "Loonbedrijf Hoeveland");
+        app.Do("tap Kees Smit");
+        app.Shows("Kees Smit heeft geen geldig e-mailadres.");
+        app.Do("dialog Doorgaan");
+        app.Shows("largeTitleCellLabel: Kees Smit");
+        app.Do("tap Persoon koppelen");
+        app.Do("tap Loonbedrijf Hoeveland");
+        app.Shows("== Melding doen ==", "largeTitleCellLabel: Loonbedrijf Hoeveland");
+    }
+}
