@@ -107,7 +107,7 @@ namespace SolmeVo.Screens
 				
 				//Niet refreshen de data omdat offline geen geupdate data moeten aanwezig zijn en er nu geprobeerd wordt om te synchroniseren
 			}
-			else if (Helper.Reachability.InternetConnectionStatus() == Helper.NetworkStatus.NotReachable && AppContext.Config.IsLiteVersion && !AppContext.Data.Instance.CheckLists.Any())
+			else if (Helper.Reachability.InternetConnectionStatus() != Helper.NetworkStatus.NotReachable && AppContext.Config.IsLiteVersion && !AppContext.Data.Instance.CheckLists.Any())
 			{
 				Synchronize();
 			}
