@@ -16,7 +16,7 @@ public class SyncMergeTests
     [Fact]
     public void ServerOnlyChangeIsTakenOverDeviceChangeIsSentAndDifferentChangesCollide()
     {
-        Environment.SetEnvironmentVariable("HOME", Directory.CreateTempSubdirectory("merge").FullName);
+        Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory.CreateTempSubdirectory("merge").FullName);
         var serverOnly = Local(1, "oud", "oud");
         var deviceOnly = Local(2, "nieuw", "oud");
         var both = Local(3, "app", "oud", true, null);
