@@ -205,7 +205,7 @@ namespace Android.Device
                 return;
             }
             var line = Describe(view);
-            if (line != null) sb.AppendLine(indent + line);
+            if (line != null) sb.AppendLine(indent + line.Replace("\n", "\n" + indent));
             if (view is ViewGroup group) foreach (var c in group.Children.ToList()) PrintView(sb, c, indent);
         }
 
