@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Views;
@@ -61,8 +62,15 @@ namespace Android.Device
         // Runs one command, waits until the app is quiet and returns the screen.
         public string Execute(string command)
         {
+            command = command.Trim();
             string error = null;
-            try { Host.Invoke(() => Do(command.Trim())); }
+            try
+            {
+                // The app goes on running while the user waits; every other command runs on the UI thread.
+                if (command == "wait" || command.StartsWith("wait "))
+                    Thread.Sleep(TimeSpan.FromSeconds(command.Length == 4 ? 1 : double.Parse(command.Substring(5), System.Globalization.CultureInfo.InvariantCulture)));
+                else Host.Invoke(() => Do(command));
+            }
             catch (Exception ex) { error = "! " + (ex is TargetInvocationException t ? t.InnerException : ex).Message; }
             // Starting a screen may hand work to a background thread first (the splash screen does).
             Host.WaitQuiet(command.StartsWith("open ") || command.StartsWith("start ") ? 1500 : 700);
@@ -95,11 +103,6 @@ namespace Android.Device
                     var type = Host.ActivityTypes.FirstOrDefault(t => t.Name == arg || t.FullName == arg)
                         ?? throw new InvalidOperationException("No activity " + arg);
                     Host.StartActivity(new Intent(Application.Context, type), null, null);
-                    break;
-                case "wait":
-                    var seconds = arg.Length == 0 ? 1 : double.Parse(arg, System.Globalization.CultureInfo.InvariantCulture);
-                    Host.Enqueue(() => System.Threading.Thread.Sleep(0));
-                    System.Threading.Tasks.Task.Run(() => System.Threading.Thread.Sleep(TimeSpan.FromSeconds(seconds))).Wait();
                     break;
                 default: throw new InvalidOperationException("Unknown command; commands: " + Commands);
             }
