@@ -51,6 +51,14 @@ public sealed class AppSession : IDisposable
 
     public string Do(string command) => Screen = (string)_execute.Invoke(_device, new object[] { command });
 
+    // Home's routes button answers with the lite notice; its OK opens the location choice.
+    public AppSession OpenRoutes()
+    {
+        Do("tap routes_btn");
+        Do("dialog OK");
+        return this;
+    }
+
     // Asserts that the screen shows each text, printing the whole screen when it does not.
     public string Shows(params string[] texts)
     {

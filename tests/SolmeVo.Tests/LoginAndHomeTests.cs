@@ -34,8 +34,7 @@ public class LoginAndHomeTests
     {
         using var app = new AppSession();
         app.RestartServer();
-        app.Do("tap routes_btn");
-        app.Do("dialog OK");
+        app.OpenRoutes();
         app.Do("tap 1");
         app.Do("wait 2");
         app.Shows("Aanmelden gelukt");
@@ -138,8 +137,7 @@ public class LoginAndHomeTests
     public void OfflineScreensUseWhatTheDeviceKeeps()
     {
         using var app = new AppSession();
-        app.Do("tap routes_btn");
-        app.Do("dialog OK");
+        app.OpenRoutes();
         app.Do("tap 1");
         app.Do("back");
         app.Do("back");
@@ -147,8 +145,7 @@ public class LoginAndHomeTests
         app.Do("open pelverix://1;10;5002");
         app.Shows("== Taak uitvoeren ==", "Hekwerk nalopen", "Geen internetverbinding.");
         app.Do("back");
-        app.Do("tap routes_btn");
-        app.Do("dialog OK");
+        app.OpenRoutes();
         app.Do("tap 1");
         app.Shows("Dagelijkse controle");
         app.Do("tap 2");

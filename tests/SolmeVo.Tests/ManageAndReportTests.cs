@@ -9,9 +9,7 @@ public class ManageAndReportTests
 
     static AppSession AtLocation(string screen)
     {
-        var app = new AppSession();
-        app.Do("tap routes_btn");
-        app.Do("dialog Ok");
+        var app = new AppSession().OpenRoutes();
         app.Do("tap 1");
         app.Do("start " + screen);
         return app;

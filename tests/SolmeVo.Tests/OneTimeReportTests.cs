@@ -7,8 +7,8 @@ public class OneTimeReportTests
 {
     static AppSession OneTimeLists()
     {
-        var app = new AppSession();
-        foreach (var c in new[] { "tap routes_btn", "dialog Ok", "tap 1", "tap Home", "tap onetime_btn", "dialog Ok" }) app.Do(c);
+        var app = new AppSession().OpenRoutes();
+        foreach (var c in new[] { "tap 1", "tap Home", "tap onetime_btn", "dialog Ok" }) app.Do(c);
         app.Do("start LijstenUitvoerenScreen");
         return app;
     }

@@ -14,9 +14,7 @@ public class RunListsTests
     // Home's routes button → the lite notice → LocatieKeuzeScreen → the first location's lists.
     static AppSession AtLists(bool tapLocation = true)
     {
-        var app = new AppSession();
-        app.Do("tap routes_btn");
-        app.Do("dialog OK");
+        var app = new AppSession().OpenRoutes();
         if (tapLocation) app.Do("tap Akkerbouwbedrijf De Ploeg");
         return app;
     }
