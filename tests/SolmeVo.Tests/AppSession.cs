@@ -30,9 +30,15 @@ public sealed class AppSession : IDisposable
     public string Folder { get; }
     public string Screen { get; private set; }
 
-    public AppSession(bool withServer = true, string url = null)
+    // storedToken: the login token that the device keeps from an earlier run.
+    public AppSession(bool withServer = true, string url = null, string storedToken = null)
     {
         Folder = Directory.CreateTempSubdirectory("solmevo-test").FullName;
+        if (storedToken != null)
+        {
+            var prefs = Directory.CreateDirectory(Path.Combine(Folder, "device", "shared_prefs")).FullName;
+            File.WriteAllText(Path.Combine(prefs, "Preferences.json"), "{\"TOKEN\":\"" + storedToken + "\"}");
+        }
         Environment.SetEnvironmentVariable("HOME", Home);
         if (withServer)
         {

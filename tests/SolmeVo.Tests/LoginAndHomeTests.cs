@@ -143,7 +143,9 @@ public class LoginAndHomeTests
         app.Do("back");
         app.Do("net off");
         app.Do("open pelverix://1;10;5002");
-        app.Shows("== Taak uitvoeren ==", "Hekwerk nalopen", "Geen internetverbinding.");
+        app.Shows("-- dialog --", "Geen internetverbinding.");
+        app.Do("dialog OK");
+        app.Shows("== Taak uitvoeren ==", "Hekwerk nalopen");
         app.Do("back");
         app.OpenRoutes();
         app.Do("tap 1");

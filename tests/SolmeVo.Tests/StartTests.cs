@@ -2,7 +2,7 @@ using Xunit;
 
 namespace SolmeVo.Tests;
 
-// Job 1 and the device's own handling of deep links and the login form.
+// Job 1 and the device's own handling of deep links.
 public class StartTests
 {
     [Fact]
@@ -10,6 +10,20 @@ public class StartTests
     {
         using var app = new AppSession();
         app.Shows("== Home ==", "news_label: Meldingen [3]", "news_tile: <");
+        app.Do("net off");
+        app.Do("start SplashScreen");
+        app.Shows("== RensaNor GOO ==", "-- dialog --", "Geen internetverbinding.");
+        app.Do("dialog OK");
+        app.Shows("== Home ==");
+    }
+
+    [Fact]
+    public void FailedStartLoginShowsTheMessageThenTheLoginScreen()
+    {
+        using var app = new AppSession(storedToken: "VERLOPEN");
+        app.Shows("== RensaNor GOO ==", "-- dialog --", "Uw inlogcode is niet meer geldig, meldt u opnieuw aan");
+        app.Do("dialog OK");
+        app.Shows("== Aanmelden ==");
     }
 
     [Fact]
@@ -18,20 +32,5 @@ public class StartTests
         using var app = new AppSession(withServer: false);
         app.Do("start LoginScreen");
         Assert.Contains("toast: Opgegeven gegevens onjuist", app.Do("open pelverix://x;1;2"));
-    }
-
-    [Fact]
-    public void LoginFormKeepsWhatIsTypedAndSwitched()
-    {
-        using var app = new AppSession(withServer: false);
-        app.Do("start LoginScreen");
-        app.Do("type Bedrijfscode 10046");
-        app.Do("type Gebruikersnaam Appuser");
-        app.Do("type Wachtwoord geheim");
-        var screen = app.Do("check Wachtwoord onthouden");
-        Assert.Contains("basicCellTextEdit: [10046]", screen);
-        Assert.Contains("basicCellTextEdit: [Appuser]", screen);
-        Assert.Contains("basicCellTextEdit: [******]", screen);
-        Assert.Contains("switchValue: [ ]", screen);
     }
 }

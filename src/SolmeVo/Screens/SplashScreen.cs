@@ -156,8 +156,7 @@ namespace SolmeVo.Screens
 		{
 			if (Helper.Reachability.InternetConnectionStatus() == Helper.NetworkStatus.NotReachable)
 			{
-				ShowAlert (Resources.GetString (Resource.String.geen_internet_verbinding));
-                GoToHome();
+				ShowAlert (Resources.GetString (Resource.String.geen_internet_verbinding), GoToHome);
 				return;
 			}
 			
@@ -178,8 +177,7 @@ namespace SolmeVo.Screens
 		{
 			if (Helper.Reachability.InternetConnectionStatus() == Helper.NetworkStatus.NotReachable)
 			{
-				ShowAlert(Resources.GetString(Resource.String.geen_internet_verbinding));
-			    GoToHome();
+				ShowAlert(Resources.GetString(Resource.String.geen_internet_verbinding), GoToHome);
 				return;
 			}
 			
@@ -252,12 +250,14 @@ namespace SolmeVo.Screens
 				}
                 else 
 				{
-					ShowAlert(e.Result.Message);
 					Config.Token = string.Empty;
 
-					var intent = new Intent(this, typeof(LoginScreen));
-                    intent.SetFlags(ActivityFlags.ClearTop);
-                    this.StartActivity(intent);
+					ShowAlert(e.Result.Message, () =>
+					{
+						var intent = new Intent(this, typeof(LoginScreen));
+	                    intent.SetFlags(ActivityFlags.ClearTop);
+	                    this.StartActivity(intent);
+					});
 				}
 			});
 		}
