@@ -246,9 +246,15 @@ namespace Android.Device
                 ?? throw new InvalidOperationException("Nothing on the screen is called " + target);
         }
 
-        static void Tap(string target)
+        // A modal dialog takes the touches: the screen below it is refused.
+        static void RefuseUnderDialog()
         {
             if (OpenDialogs.Any(d => !(d is ProgressDialog))) throw new InvalidOperationException("A dialog is open: answer it with 'dialog …'");
+        }
+
+        static void Tap(string target)
+        {
+            RefuseUnderDialog();
             var m = Regex.Match(target, @"^(\d+)(?:\.(\d+))?$");
             if (m.Success)
             {
@@ -290,7 +296,12 @@ namespace Android.Device
                     if (index >= 0) { list.PerformItemClick(rows[index], index); return; }
                 }
             }
-            view.PerformClick();
+            // A label clicks the clickable view of its own row (the nearest enclosing group that holds one).
+            for (var p = view.Parent; p != null; p = p.Parent)
+            {
+                var clickable = Walk(p).FirstOrDefault(v => v.HasClickHandler);
+                if (clickable != null) { clickable.PerformClick(); return; }
+            }
         }
 
         // Rows are built anew for each look, so a view found before is matched by its id and text.
@@ -316,6 +327,7 @@ namespace Android.Device
 
         static void TypeText(string arg)
         {
+            RefuseUnderDialog();
             var views = Visible().ToList();
             // The target is the longest prefix of the argument that names a field; the rest is the text.
             for (var cut = arg.Length; cut > 0; cut = arg.LastIndexOf(' ', cut - 1))
@@ -335,6 +347,7 @@ namespace Android.Device
 
         static void Check(string target)
         {
+            RefuseUnderDialog();
             ByLabel(target, v => v is CompoundButton).PerformClick();
         }
 
