@@ -71,6 +71,8 @@ public class ManageAndReportTests
         app.Do("dialog OK");
         app.Do("tap dateButton");
         app.Do("date " + Day(-4));
+        app.Do("tap Einddatum");
+        app.Do("date " + Day(0));
         app.Do("tap 2");
         var rows = app.Do("tap btn_right");
         app.Shows("Akkerbouwbedrijf De Ploeg: Dagelijkse controle", "1.1 informationCellFirstRow: Hekwerk nalopen | informationCellSecondRow: Uitgevoerd op " + Day(-4) + " (Sanne de Boer)");
@@ -79,6 +81,8 @@ public class ManageAndReportTests
         app.Shows("== Rapportage taak ==", "basicCellLabelRight: Paal bij de sloot vervangen", "basicCellLabelRight: foto-9001.jpg");
         app.Do("tap Foto");
         app.Shows("== Foto ==", "foto: (image");
+        app.Do("start RapportageLijstenScreen");
+        app.Shows("dateValue: " + Day(-4), "dateValue: " + Day(0));
     }
 
     [Fact]

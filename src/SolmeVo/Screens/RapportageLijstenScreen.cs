@@ -54,6 +54,8 @@ namespace SolmeVo.Screens
 					//Start resultaten scherm
 					DateTime begin = _tableItems[0].Items[0].Date.GetValueOrDefault();
 					DateTime end = _tableItems[0].Items[1].Date.GetValueOrDefault();
+					LastKnownBeginDate = begin;
+					LastKnownEndDate = end;
 
 					// The report screen reads the checklist and dates from ActivityHelper, so all
 					// three must be set before it starts.
