@@ -95,7 +95,8 @@ namespace Android.Graphics
                     if (options.InJustDecodeBounds) return null;
                 }
                 var image = SKBitmap.Decode(codec);
-                var sample = options == null ? 1 : Math.Max(1, options.InSampleSize);
+                // As on Android, the sample size is rounded down to a power of 2.
+                var sample = options == null ? 1 : 1 << System.Numerics.BitOperations.Log2((uint)Math.Max(1, options.InSampleSize));
                 if (sample > 1 && image != null)
                 {
                     var scaled = image.Resize(new SKImageInfo(Math.Max(1, image.Width / sample), Math.Max(1, image.Height / sample)), SKSamplingOptions.Default);
