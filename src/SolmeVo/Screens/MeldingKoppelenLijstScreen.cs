@@ -179,7 +179,7 @@ namespace SolmeVo.Screens
             }
             var connection = Reachability.InternetConnectionStatus();
 
-            // Only Wi-Fi counts as online here. Mobile data or no connection uses the local cache.
+            // Any available network counts as online. Without one the local cache is used.
             if (connection != NetworkStatus.Available)
             {
                 RefreshOffline();

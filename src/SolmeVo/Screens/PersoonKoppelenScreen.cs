@@ -182,8 +182,6 @@ namespace SolmeVo.Screens
 
         private void RefreshData()
         {
-            // This tests the saved CheckLists, not the saved persons. With none saved it goes on
-            // to the network check.
             if (Config.IsLiteVersion && Data.Instance.Persons.Any())
             {
                 // If this is the lite version, there wouldn't be new data, so just use the Offline data

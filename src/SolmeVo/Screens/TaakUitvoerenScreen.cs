@@ -226,7 +226,8 @@ namespace SolmeVo.Screens
             {
                 item.Name = Resources.GetString(Resource.String.FotoAdd);
             }
-            _fotoVerwijderd = true; _fotoGemaakt = false;
+            _fotoVerwijderd = true;
+            _fotoGemaakt = false;
             RefreshData();
         }
 
