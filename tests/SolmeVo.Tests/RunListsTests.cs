@@ -134,6 +134,11 @@ public class RunListsTests
         var files = Path.Combine(app.Folder, "device", "files");
         Assert.True(File.Exists(Path.Combine(files, "AllChecks_Appuser_LITE.xml")), "root lists kept on the device");
         app.Do("tap Dagelijkse controle");
+        // Changed only on the device: sent without a question.
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Do("check Klaar");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
         app.Do("tap 2. Hekwerk nalopen");
         app.Do("check Vergeten");
         app.Do("type Opmerking paal scheef");
@@ -150,9 +155,11 @@ public class RunListsTests
         app.Shows("Taak Hekwerk nalopen gewijzigd op server en app. Server versie nemen?");
         app.Do("dialog Annuleren");
         app.Shows("== Lijsten ==", "Dagelijkse controle");
+        Assert.DoesNotContain("Taak Drinkbakken", app.Screen);
         app.Do("wait 1");
         check = ServerCheck(server, "Hekwerk nalopen");
         Assert.Equal("paal scheef", check.Xcomment);
         Assert.False(check.BooleanValue);
+        Assert.True(ServerCheck(server, "Drinkbakken controleren").BooleanValue);
     }
 }

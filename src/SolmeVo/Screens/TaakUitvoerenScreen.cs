@@ -495,6 +495,9 @@ namespace SolmeVo.Screens
                         localCheck.UolBooleanValue = ActivityHelper.Check.BooleanValue;
                         localCheck.UolChecked = ActivityHelper.Check.Checked;
                         localCheck.UolXcomment = ActivityHelper.Check.Xcomment;
+                        localCheck.UolDescription = ActivityHelper.Check.Description;
+                        localCheck.UolBasedOnListItemSevId = ActivityHelper.Check.BasedOnListItemSevId;
+                        localCheck.UolPersoonId = ActivityHelper.Check.PersoonId;
                         localCheck.UpdatedOffline = true;
                         Context.Data.Instance.UpdatesOffline = true;
                     }
@@ -543,6 +546,9 @@ namespace SolmeVo.Screens
                         ActivityHelper.Check.UolBooleanValue = ActivityHelper.Check.BooleanValue;
                         ActivityHelper.Check.UolChecked = ActivityHelper.Check.Checked;
                         ActivityHelper.Check.UolXcomment = ActivityHelper.Check.Xcomment;
+                        ActivityHelper.Check.UolDescription = ActivityHelper.Check.Description;
+                        ActivityHelper.Check.UolBasedOnListItemSevId = ActivityHelper.Check.BasedOnListItemSevId;
+                        ActivityHelper.Check.UolPersoonId = ActivityHelper.Check.PersoonId;
                     }
 
                     ActivityHelper.Check.BooleanValue = boolean;
