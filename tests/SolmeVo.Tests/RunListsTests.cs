@@ -112,6 +112,23 @@ public class RunListsTests
         app.Do("dialog OK");
         app.Do("tap 1. Drinkbakken controleren");
         app.Shows("<Foto toevoegen>");
+        // A photo kept on the device stays through a save that leaves it alone; deleted and saved, it goes.
+        app.Do("tap Foto toevoegen");
+        app.Do("camera " + MakePhoto(app.Folder));
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Do("type Opmerking later");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Do("tap Foto bekijken");
+        app.Shows("== Foto ==", "(image 512x1024)");
+        app.Do("tap Verwijderen");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Shows("<Foto toevoegen>");
     }
 
     // Another device of the same user, talking to the server directly.

@@ -512,10 +512,8 @@ namespace SolmeVo.Screens
                         localCheck.Foto = _foto;
                         localCheck.FotoIngevoegd = true;
                     }
-                    else
+                    else if (_fotoVerwijderd)
                     {
-                        // Without a new photo, FotoIngevoegd is cleared, including when the check
-                        // already had one.
                         localCheck.FotoIngevoegd = false;
                     }
 
