@@ -63,8 +63,7 @@ public class RunListsTests
         app.Do("check Klaar");
         Assert.Contains("switchText: Klaar\n  switchValue: [ ] \n  switchText: Vergeten\n  switchValue: [x]", app.Do("check Vergeten").Replace("\r", ""));
         app.Do("type Opmerking paal scheef");
-        app.Do("back");
-        app.Shows("Wilt u ze opslaan?", "[Ja] [Nee]");
+        Assert.Contains("-- dialog --\n  Niet opgeslagen\n  De wijzigingen zijn niet opgeslagen. Wilt u ze opslaan?\n  [Ja] [Nee]", app.Do("back").Replace("\r", ""));
         app.Do("dialog Ja");
         app.Shows("De taak is opgeslagen.");
         // Performed: it leaves the list (kept on the device in the lite build).

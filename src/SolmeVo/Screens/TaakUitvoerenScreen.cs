@@ -688,9 +688,7 @@ namespace SolmeVo.Screens
                 string title = Resources.GetString(Resource.String.NotSavedTitle);
                 string buttonOk = Resources.GetString(Resource.String.Yes);
                 string buttonCancel = Resources.GetString(Resource.String.No);
-                // The message and title are passed in the reverse of their order at the other
-                // call.
-                ShowAlertWithCancel(message, title, buttonOk, buttonCancel, () => HandleSave(null, null), NavigateAway);
+                ShowAlertWithCancel(title, message, buttonOk, buttonCancel, () => HandleSave(null, null), NavigateAway);
             }
             else
             {
