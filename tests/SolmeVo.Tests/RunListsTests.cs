@@ -177,5 +177,11 @@ public class RunListsTests
         Assert.Equal("paal scheef", check.Xcomment);
         Assert.False(check.BooleanValue);
         Assert.True(ServerCheck(server, "Drinkbakken controleren").BooleanValue);
+        // With the server gone the synchronisation fails: it says so, and the busy indicator ends.
+        app.Server.Dispose();
+        File.Delete(Path.Combine(files, "CheckList_Appuser_LITE.xml"));
+        app.Do("pull");
+        app.Shows("Er is een onbekende fout opgetreden");
+        Assert.DoesNotContain("Synchroniseren...", app.Do("dialog OK"));
     }
 }

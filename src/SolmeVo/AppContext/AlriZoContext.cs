@@ -282,7 +282,7 @@ namespace SolmeVo.AppContext
         private List<Check> SendToServer { get; set; }
 
         /// <summary>
-        /// On error, the sync flag is reset and neither Answered nor doneAction runs.
+        /// On error, doneAction runs and the sync flag is reset; Answered does not run.
         /// </summary>
         public void ParseSyncList(Activity activity, GetSyncListCompletedEventArgs e, Action doneAction)
         {
@@ -290,6 +290,8 @@ namespace SolmeVo.AppContext
             if (e.Error != null)
             {
                 Config.HandleException(activity, e.Error);
+                if (doneAction != null)
+                    doneAction();
                 Instance.IsSynchronizing = false;
                 return;
             }
