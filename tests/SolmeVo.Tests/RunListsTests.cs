@@ -150,8 +150,10 @@ public class RunListsTests
         var files = Path.Combine(app.Folder, "device", "files");
         Assert.True(File.Exists(Path.Combine(files, "AllChecks_Appuser_LITE.xml")), "root lists kept on the device");
         app.Do("tap Dagelijkse controle");
-        // Changed only on the device: sent without a question.
+        // Changed only on the device: sent without a question, with its photo.
         app.Do("tap 1. Drinkbakken controleren");
+        app.Do("tap Foto toevoegen");
+        app.Do("camera " + MakePhoto(app.Folder));
         app.Do("check Klaar");
         app.Do("tap Opslaan");
         app.Do("dialog OK");
@@ -176,7 +178,14 @@ public class RunListsTests
         check = ServerCheck(server, "Hekwerk nalopen");
         Assert.Equal("paal scheef", check.Xcomment);
         Assert.False(check.BooleanValue);
-        Assert.True(ServerCheck(server, "Drinkbakken controleren").BooleanValue);
+        var drinkbakken = ServerCheck(server, "Drinkbakken controleren");
+        Assert.True(drinkbakken.BooleanValue);
+        Assert.True(drinkbakken.FotoIngevoegd);
+        // A synchronisation after one that sent everything asks nothing and sends nothing.
+        File.Delete(Path.Combine(files, "CheckList_Appuser_LITE.xml"));
+        app.Do("pull");
+        Assert.DoesNotContain("gewijzigd op server", app.Do("wait 1"));
+        Assert.Equal(drinkbakken.Version, ServerCheck(server, "Drinkbakken controleren").Version);
         // With the server gone the synchronisation fails: it says so, and the busy indicator ends.
         app.Server.Dispose();
         File.Delete(Path.Combine(files, "CheckList_Appuser_LITE.xml"));

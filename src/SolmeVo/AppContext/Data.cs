@@ -94,7 +94,7 @@ namespace SolmeVo.AppContext
 
             localChecks.AddRange(Checks.Where(x => x.Id == 0));
 
-            var allLocalChecks = Data.Instance.Checks.Where(x => x.UpdatedOffline || x.Foto != null).ToList();
+            var allLocalChecks = Data.Instance.Checks.Where(x => x.UpdatedOffline).ToList();
             Console.WriteLine("Checks with images: {0}", allLocalChecks.Count(x => x.FotoIngevoegd));
             var allLocalChecksDictionary = allLocalChecks.Where(x => x.Id > 0).ToDictionary(x => x.Id);
             var localIds = allLocalChecks.Select(x => x.Id);
