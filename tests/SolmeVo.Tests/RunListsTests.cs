@@ -63,8 +63,7 @@ public class RunListsTests
         app.Do("check Klaar");
         Assert.Contains("switchText: Klaar\n  switchValue: [ ] \n  switchText: Vergeten\n  switchValue: [x]", app.Do("check Vergeten").Replace("\r", ""));
         app.Do("type Opmerking paal scheef");
-        app.Do("back");
-        app.Shows("Wilt u ze opslaan?", "[Ja] [Nee]");
+        Assert.Contains("-- dialog --\n  Niet opgeslagen\n  De wijzigingen zijn niet opgeslagen. Wilt u ze opslaan?\n  [Ja] [Nee]", app.Do("back").Replace("\r", ""));
         app.Do("dialog Ja");
         app.Shows("De taak is opgeslagen.");
         // Performed: it leaves the list (kept on the device in the lite build).
@@ -112,6 +111,23 @@ public class RunListsTests
         app.Do("dialog OK");
         app.Do("tap 1. Drinkbakken controleren");
         app.Shows("<Foto toevoegen>");
+        // A photo kept on the device stays through a save that leaves it alone; deleted and saved, it goes.
+        app.Do("tap Foto toevoegen");
+        app.Do("camera " + MakePhoto(app.Folder));
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Do("type Opmerking later");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Do("tap Foto bekijken");
+        app.Shows("== Foto ==", "(image 512x1024)");
+        app.Do("tap Verwijderen");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Shows("<Foto toevoegen>");
     }
 
     // Another device of the same user, talking to the server directly.
@@ -134,6 +150,13 @@ public class RunListsTests
         var files = Path.Combine(app.Folder, "device", "files");
         Assert.True(File.Exists(Path.Combine(files, "AllChecks_Appuser_LITE.xml")), "root lists kept on the device");
         app.Do("tap Dagelijkse controle");
+        // Changed only on the device: sent without a question, with its photo.
+        app.Do("tap 1. Drinkbakken controleren");
+        app.Do("tap Foto toevoegen");
+        app.Do("camera " + MakePhoto(app.Folder));
+        app.Do("check Klaar");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
         app.Do("tap 2. Hekwerk nalopen");
         app.Do("check Vergeten");
         app.Do("type Opmerking paal scheef");
@@ -150,9 +173,24 @@ public class RunListsTests
         app.Shows("Taak Hekwerk nalopen gewijzigd op server en app. Server versie nemen?");
         app.Do("dialog Annuleren");
         app.Shows("== Lijsten ==", "Dagelijkse controle");
+        Assert.DoesNotContain("Taak Drinkbakken", app.Screen);
         app.Do("wait 1");
         check = ServerCheck(server, "Hekwerk nalopen");
         Assert.Equal("paal scheef", check.Xcomment);
         Assert.False(check.BooleanValue);
+        var drinkbakken = ServerCheck(server, "Drinkbakken controleren");
+        Assert.True(drinkbakken.BooleanValue);
+        Assert.True(drinkbakken.FotoIngevoegd);
+        // A synchronisation after one that sent everything asks nothing and sends nothing.
+        File.Delete(Path.Combine(files, "CheckList_Appuser_LITE.xml"));
+        app.Do("pull");
+        Assert.DoesNotContain("gewijzigd op server", app.Do("wait 1"));
+        Assert.Equal(drinkbakken.Version, ServerCheck(server, "Drinkbakken controleren").Version);
+        // With the server gone the synchronisation fails: it says so, and the busy indicator ends.
+        app.Server.Dispose();
+        File.Delete(Path.Combine(files, "CheckList_Appuser_LITE.xml"));
+        app.Do("pull");
+        app.Shows("Er is een onbekende fout opgetreden");
+        Assert.DoesNotContain("Synchroniseren...", app.Do("dialog OK"));
     }
 }

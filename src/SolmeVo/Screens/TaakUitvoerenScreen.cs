@@ -496,6 +496,9 @@ namespace SolmeVo.Screens
                         localCheck.UolBooleanValue = ActivityHelper.Check.BooleanValue;
                         localCheck.UolChecked = ActivityHelper.Check.Checked;
                         localCheck.UolXcomment = ActivityHelper.Check.Xcomment;
+                        localCheck.UolDescription = ActivityHelper.Check.Description;
+                        localCheck.UolBasedOnListItemSevId = ActivityHelper.Check.BasedOnListItemSevId;
+                        localCheck.UolPersoonId = ActivityHelper.Check.PersoonId;
                         localCheck.UpdatedOffline = true;
                         Context.Data.Instance.UpdatesOffline = true;
                     }
@@ -510,10 +513,8 @@ namespace SolmeVo.Screens
                         localCheck.Foto = _foto;
                         localCheck.FotoIngevoegd = true;
                     }
-                    else
+                    else if (_fotoVerwijderd)
                     {
-                        // Without a new photo, FotoIngevoegd is cleared, including when the check
-                        // already had one.
                         localCheck.FotoIngevoegd = false;
                     }
 
@@ -544,6 +545,9 @@ namespace SolmeVo.Screens
                         ActivityHelper.Check.UolBooleanValue = ActivityHelper.Check.BooleanValue;
                         ActivityHelper.Check.UolChecked = ActivityHelper.Check.Checked;
                         ActivityHelper.Check.UolXcomment = ActivityHelper.Check.Xcomment;
+                        ActivityHelper.Check.UolDescription = ActivityHelper.Check.Description;
+                        ActivityHelper.Check.UolBasedOnListItemSevId = ActivityHelper.Check.BasedOnListItemSevId;
+                        ActivityHelper.Check.UolPersoonId = ActivityHelper.Check.PersoonId;
                     }
 
                     ActivityHelper.Check.BooleanValue = boolean;
@@ -685,9 +689,7 @@ namespace SolmeVo.Screens
                 string title = Resources.GetString(Resource.String.NotSavedTitle);
                 string buttonOk = Resources.GetString(Resource.String.Yes);
                 string buttonCancel = Resources.GetString(Resource.String.No);
-                // The message and title are passed in the reverse of their order at the other
-                // call.
-                ShowAlertWithCancel(message, title, buttonOk, buttonCancel, () => HandleSave(null, null), NavigateAway);
+                ShowAlertWithCancel(title, message, buttonOk, buttonCancel, () => HandleSave(null, null), NavigateAway);
             }
             else
             {
