@@ -26,6 +26,7 @@ public class OneTimeReportTests
     public void NewAndExistingReportsAreKeptOnTheDeviceAndMoveTheCountOnHome()
     {
         using var app = OneTimeLists();
+        var photo = RunListsTests.MakePhoto(app.Folder);
         app.Do("tap 2");
         app.Do("tap Nieuwe melding");
         app.Do("type editSmallEdit Deur kapot");
@@ -33,10 +34,22 @@ public class OneTimeReportTests
         app.Shows("De melding is op het apparaat opgeslagen.");
         app.Do("dialog OK");
         app.Shows("Deur kapot", "Kapotte lamp in de schuur");
+        // Saved again, the new report leaves the count.
+        app.Do("tap 0. Deur kapot");
+        app.Do("tap Foto toevoegen");
+        app.Do("camera " + photo);
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
         app.Do("start Homescreen");
         app.Shows("news_label: Meldingen [4]");
         app.Do("start LijstenUitvoerenScreen");
         app.Do("tap 2");
+        // Handled, it takes one off.
+        app.Do("tap 0. Deur kapot");
+        app.Do("check OK");
+        app.Do("check Taak afgehandeld");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
         app.Do("tap 1.1");
         app.Shows("topbar_title: Melding beheren", "editLargeEdit: [Lamp boven de deur]", "largeTitleCellLabel: Jan Bakker");
         app.Do("check OK");
@@ -45,7 +58,7 @@ public class OneTimeReportTests
         app.Do("dialog OK");
         Assert.DoesNotContain("Kapotte lamp", app.Screen);
         app.Do("start Homescreen");
-        app.Shows("news_label: Meldingen [2]");
+        app.Shows("news_label: Meldingen [1]");
     }
 
     [Fact]

@@ -81,7 +81,7 @@ public class RunListsTests
     }
 
     // A landscape JPEG whose EXIF orientation (6) says: turn 90° to show it upright.
-    static string MakePhoto(string folder)
+    internal static string MakePhoto(string folder)
     {
         using var bitmap = new SKBitmap(2048, 1024);
         bitmap.Erase(SKColors.Green);

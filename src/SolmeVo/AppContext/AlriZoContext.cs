@@ -57,9 +57,9 @@ namespace SolmeVo.AppContext
         }
 
         /// <summary>
-        /// Only one-time checks change the report counters. A checked check subtracts one, and a
-        /// check with Id 0 adds one even if it is also checked. For example, with Total 10, a
-        /// one-time checked check with Id 5 gives 9, and one with Id 0 gives 11.
+        /// Only one-time checks change the report counters. A checked check subtracts one, and an
+        /// open check with Id 0 adds one. For example, with Total 10, a one-time checked check
+        /// gives 9, and an open one with Id 0 gives 11.
         /// </summary>
         public void RecalculateReportNumbers(Check check)
         {
@@ -68,7 +68,7 @@ namespace SolmeVo.AppContext
                 return;
             if (check.Checked)
                 factor = -1;
-            if (check.Id == 0)
+            if (check.Id == 0 && !check.Checked)
                 factor = 1; //offline invulling
             if (factor == 0) //geen wijziging
                 return;

@@ -1074,7 +1074,10 @@ namespace SolmeVo.Screens
                     
                     Data.Instance.SaveChecks();
                     ShowAlert(Config.IsLiteVersion ? Resources.GetString(Resource.String.opgeslagenLite) : Resources.GetString(Resource.String.opgeslagen), NavigateAway);
-                    AlriZoContext.Instance.RecalculateReportNumbers(currentCheck);
+                    if (ActivityHelper.NewOneTimeTask || (checked1 && !ActivityHelper.OriginalCheck.Checked))
+                    {
+                        AlriZoContext.Instance.RecalculateReportNumbers(currentCheck);
+                    }
                     return;  
                 }
 
