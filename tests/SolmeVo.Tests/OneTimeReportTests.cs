@@ -34,12 +34,13 @@ public class OneTimeReportTests
         app.Shows("De melding is op het apparaat opgeslagen.");
         app.Do("dialog OK");
         app.Shows("Deur kapot", "Kapotte lamp in de schuur");
-        // Saved again, the new report leaves the count.
+        // Saved again, the new report is kept once and the count stays.
         app.Do("tap 0. Deur kapot");
         app.Do("tap Foto toevoegen");
         app.Do("camera " + photo);
         app.Do("tap Opslaan");
         app.Do("dialog OK");
+        Assert.Single(app.Screen.Split('\n'), line => line.Contains("Deur kapot"));
         app.Do("start Homescreen");
         app.Shows("news_label: Meldingen [4]");
         app.Do("start LijstenUitvoerenScreen");

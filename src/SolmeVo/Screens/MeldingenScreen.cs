@@ -1067,7 +1067,7 @@ namespace SolmeVo.Screens
                         ActivityHelper.Check = currentCheck;
                     }
 
-                    if (ActivityHelper.Check != null && ActivityHelper.Check.Id == 0)
+                    if (ActivityHelper.Check != null && ActivityHelper.NewOneTimeTask)
                     {
                         Data.Instance.Checks.Add(currentCheck);
                     }
