@@ -30,12 +30,18 @@ public class OneTimeReportTests
         app.Do("tap 2");
         app.Do("tap Nieuwe melding");
         app.Do("type editSmallEdit Deur kapot");
+        // A photo deleted before the save is not kept.
+        app.Do("tap Foto toevoegen");
+        app.Do("camera " + photo);
+        app.Do("tap Foto");
+        app.Do("tap Verwijderen");
         app.Do("tap Opslaan");
         app.Shows("De melding is op het apparaat opgeslagen.");
         app.Do("dialog OK");
         app.Shows("Deur kapot", "Kapotte lamp in de schuur");
         // Saved again, the new report is kept once and the count stays.
         app.Do("tap 0. Deur kapot");
+        app.Shows("<Foto toevoegen>");
         app.Do("tap Foto toevoegen");
         app.Do("camera " + photo);
         app.Do("tap Opslaan");

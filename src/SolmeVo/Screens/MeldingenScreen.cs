@@ -423,6 +423,7 @@ namespace SolmeVo.Screens
             }
 
             _fotoVerwijderd = true;
+            _fotoGemaakt = false;
             RefreshData();
         }
 
