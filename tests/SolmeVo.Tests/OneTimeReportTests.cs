@@ -51,8 +51,13 @@ public class OneTimeReportTests
         app.Shows("news_label: Meldingen [4]");
         app.Do("start LijstenUitvoerenScreen");
         app.Do("tap 2");
-        // Handled, it takes one off.
+        // Saved without touching its photo, the report keeps it; handled, it takes one off.
         app.Do("tap 0. Deur kapot");
+        app.Do("type editLargeEdit Scharnier los");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        app.Do("tap 0. Deur kapot");
+        app.Shows("<Foto>");
         app.Do("check OK");
         app.Do("check Taak afgehandeld");
         app.Do("tap Opslaan");

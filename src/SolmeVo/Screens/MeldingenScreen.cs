@@ -1051,8 +1051,9 @@ namespace SolmeVo.Screens
                         currentCheck.Foto = _foto;
                         currentCheck.FotoIngevoegd = true;
                     }
-                    else
+                    else if (_fotoVerwijderd)
                     {
+                        currentCheck.Foto = null;
                         currentCheck.FotoIngevoegd = false;
                     }
 
