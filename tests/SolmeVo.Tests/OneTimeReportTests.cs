@@ -80,12 +80,16 @@ public class OneTimeReportTests
         app.Do("tap 3");
         app.Do("tap Nieuwe melding");
         app.Shows("dropDownValue: Selecteer een lijst");
+        app.Do("type editLargeEdit Scharnier los");
         app.Do("tap Taak koppelen");
         app.Shows("== Lijst kiezen ==", "Blusmiddelen", "Elektra");
+        // Left with back and opened again, the link runs once and leaves the summary as typed.
+        app.Do("back");
+        app.Do("tap Taak koppelen");
         app.Do("tap 2.1");
         app.Shows("== Taak koppelen ==", "Meterkast inspecteren");
         app.Do("tap 1.1");
-        app.Shows("<Taak loskoppelen>", "titleCellLabel: Meterkast inspecteren", "titleCellLabel: Elektra");
+        app.Shows("<Taak loskoppelen>", "titleCellLabel: Meterkast inspecteren", "titleCellLabel: Elektra", "editLargeEdit: [Scharnier los]");
         app.Do("tap Taak loskoppelen");
         app.Do("tap Annuleren");
         app.Shows("<Taak koppelen>", "editSmallEdit: [Meterkast inspecteren]");

@@ -171,9 +171,10 @@ namespace SolmeVo.Screens
                                            if(e.Name == Resources.GetString(Resource.String.koppelTaak) ||
                                               e.Name == Resources.GetString(Resource.String.loskoppelTaak))
                                            {
-                                               // Subscribed per tap and removed again in the
-                                               // handler, so each tap that opens the link screen
-                                               // adds one subscription that a fired event clears.
+                                               // Removed before it is added and again in the
+                                               // handler, so a link screen left with back leaves
+                                               // no second subscription behind.
+                                               ActivityHelper.TaakGekoppeldEvent -= ActivityHelper_TaakGekoppeldEvent;
                                                ActivityHelper.TaakGekoppeldEvent += ActivityHelper_TaakGekoppeldEvent;
                                                if (!Data.Instance.RootCheckLists.Any() || SamengesteldeLijst)
                                                {
@@ -196,6 +197,7 @@ namespace SolmeVo.Screens
                                            }
                                            if(e.Name == Resources.GetString(Resource.String.persoonKoppelen))
                                            {
+                                               ActivityHelper.PersoonGekoppeldEvent -= ActivityHelper_PersoonGekoppeldEvent;
                                                ActivityHelper.PersoonGekoppeldEvent += ActivityHelper_PersoonGekoppeldEvent;
                                                var intent = new Intent(this, typeof(PersoonKoppelenScreen));
                                                StartActivity(intent);
