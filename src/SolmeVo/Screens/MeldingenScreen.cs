@@ -1078,7 +1078,8 @@ namespace SolmeVo.Screens
                     
                     Data.Instance.SaveChecks();
                     ShowAlert(Config.IsLiteVersion ? Resources.GetString(Resource.String.opgeslagenLite) : Resources.GetString(Resource.String.opgeslagen), NavigateAway);
-                    if (ActivityHelper.NewOneTimeTask || (checked1 && !ActivityHelper.OriginalCheck.Checked))
+                    // A new open report adds one, an open report handled now takes one off.
+                    if (ActivityHelper.NewOneTimeTask ? !checked1 : checked1 && !ActivityHelper.OriginalCheck.Checked)
                     {
                         AlriZoContext.Instance.RecalculateReportNumbers(currentCheck);
                     }
