@@ -26,17 +26,42 @@ public class OneTimeReportTests
     public void NewAndExistingReportsAreKeptOnTheDeviceAndMoveTheCountOnHome()
     {
         using var app = OneTimeLists();
+        var photo = RunListsTests.MakePhoto(app.Folder);
         app.Do("tap 2");
         app.Do("tap Nieuwe melding");
         app.Do("type editSmallEdit Deur kapot");
+        // A photo deleted before the save is not kept.
+        app.Do("tap Foto toevoegen");
+        app.Do("camera " + photo);
+        app.Do("tap Foto");
+        app.Do("tap Verwijderen");
         app.Do("tap Opslaan");
         app.Shows("De melding is op het apparaat opgeslagen.");
         app.Do("dialog OK");
         app.Shows("Deur kapot", "Kapotte lamp in de schuur");
+        // Saved again, the new report is kept once and the count stays.
+        app.Do("tap 0. Deur kapot");
+        app.Shows("<Foto toevoegen>");
+        app.Do("tap Foto toevoegen");
+        app.Do("camera " + photo);
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        Assert.Single(app.Screen.Split('\n'), line => line.Contains("Deur kapot"));
         app.Do("start Homescreen");
         app.Shows("news_label: Meldingen [4]");
         app.Do("start LijstenUitvoerenScreen");
         app.Do("tap 2");
+        // Saved without touching its photo, the report keeps it; handled, it takes one off.
+        app.Do("tap 0. Deur kapot");
+        app.Do("type editLargeEdit Scharnier los");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
+        app.Do("tap 0. Deur kapot");
+        app.Shows("<Foto>");
+        app.Do("check OK");
+        app.Do("check Taak afgehandeld");
+        app.Do("tap Opslaan");
+        app.Do("dialog OK");
         app.Do("tap 1.1");
         app.Shows("topbar_title: Melding beheren", "editLargeEdit: [Lamp boven de deur]", "largeTitleCellLabel: Jan Bakker");
         app.Do("check OK");
@@ -45,7 +70,7 @@ public class OneTimeReportTests
         app.Do("dialog OK");
         Assert.DoesNotContain("Kapotte lamp", app.Screen);
         app.Do("start Homescreen");
-        app.Shows("news_label: Meldingen [2]");
+        app.Shows("news_label: Meldingen [1]");
     }
 
     [Fact]
@@ -55,12 +80,16 @@ public class OneTimeReportTests
         app.Do("tap 3");
         app.Do("tap Nieuwe melding");
         app.Shows("dropDownValue: Selecteer een lijst");
+        app.Do("type editLargeEdit Scharnier los");
         app.Do("tap Taak koppelen");
         app.Shows("== Lijst kiezen ==", "Blusmiddelen", "Elektra");
+        // Left with back and opened again, the link runs once and leaves the summary as typed.
+        app.Do("back");
+        app.Do("tap Taak koppelen");
         app.Do("tap 2.1");
         app.Shows("== Taak koppelen ==", "Meterkast inspecteren");
         app.Do("tap 1.1");
-        app.Shows("<Taak loskoppelen>", "titleCellLabel: Meterkast inspecteren", "titleCellLabel: Elektra");
+        app.Shows("<Taak loskoppelen>", "titleCellLabel: Meterkast inspecteren", "titleCellLabel: Elektra", "editLargeEdit: [Scharnier los]");
         app.Do("tap Taak loskoppelen");
         app.Do("tap Annuleren");
         app.Shows("<Taak koppelen>", "editSmallEdit: [Meterkast inspecteren]");

@@ -171,9 +171,10 @@ namespace SolmeVo.Screens
                                            if(e.Name == Resources.GetString(Resource.String.koppelTaak) ||
                                               e.Name == Resources.GetString(Resource.String.loskoppelTaak))
                                            {
-                                               // Subscribed per tap and removed again in the
-                                               // handler, so each tap that opens the link screen
-                                               // adds one subscription that a fired event clears.
+                                               // Removed before it is added and again in the
+                                               // handler, so a link screen left with back leaves
+                                               // no second subscription behind.
+                                               ActivityHelper.TaakGekoppeldEvent -= ActivityHelper_TaakGekoppeldEvent;
                                                ActivityHelper.TaakGekoppeldEvent += ActivityHelper_TaakGekoppeldEvent;
                                                if (!Data.Instance.RootCheckLists.Any() || SamengesteldeLijst)
                                                {
@@ -196,6 +197,7 @@ namespace SolmeVo.Screens
                                            }
                                            if(e.Name == Resources.GetString(Resource.String.persoonKoppelen))
                                            {
+                                               ActivityHelper.PersoonGekoppeldEvent -= ActivityHelper_PersoonGekoppeldEvent;
                                                ActivityHelper.PersoonGekoppeldEvent += ActivityHelper_PersoonGekoppeldEvent;
                                                var intent = new Intent(this, typeof(PersoonKoppelenScreen));
                                                StartActivity(intent);
@@ -423,6 +425,7 @@ namespace SolmeVo.Screens
             }
 
             _fotoVerwijderd = true;
+            _fotoGemaakt = false;
             RefreshData();
         }
 
@@ -1050,8 +1053,9 @@ namespace SolmeVo.Screens
                         currentCheck.Foto = _foto;
                         currentCheck.FotoIngevoegd = true;
                     }
-                    else
+                    else if (_fotoVerwijderd)
                     {
+                        currentCheck.Foto = null;
                         currentCheck.FotoIngevoegd = false;
                     }
 
@@ -1067,14 +1071,18 @@ namespace SolmeVo.Screens
                         ActivityHelper.Check = currentCheck;
                     }
 
-                    if (ActivityHelper.Check != null && ActivityHelper.Check.Id == 0)
+                    if (ActivityHelper.Check != null && ActivityHelper.NewOneTimeTask)
                     {
                         Data.Instance.Checks.Add(currentCheck);
                     }
                     
                     Data.Instance.SaveChecks();
                     ShowAlert(Config.IsLiteVersion ? Resources.GetString(Resource.String.opgeslagenLite) : Resources.GetString(Resource.String.opgeslagen), NavigateAway);
-                    AlriZoContext.Instance.RecalculateReportNumbers(currentCheck);
+                    // A new open report adds one, an open report handled now takes one off.
+                    if (ActivityHelper.NewOneTimeTask ? !checked1 : checked1 && !ActivityHelper.OriginalCheck.Checked)
+                    {
+                        AlriZoContext.Instance.RecalculateReportNumbers(currentCheck);
+                    }
                     return;  
                 }
 
