@@ -252,12 +252,7 @@ namespace SolmeVo.Screens
 				{
 					Config.Token = string.Empty;
 
-					ShowAlert(e.Result.Message, () =>
-					{
-						var intent = new Intent(this, typeof(LoginScreen));
-	                    intent.SetFlags(ActivityFlags.ClearTop);
-	                    this.StartActivity(intent);
-					});
+					ShowAlert(e.Result.Message, Logon);
 				}
 			});
 		}
