@@ -5,7 +5,7 @@ using Xunit;
 namespace SolmeVo.Tests;
 
 // Job 10 rests on Data.GetChecksUpdatedLocally: what the device changed since it last read a check (its Uol copy)
-// is merged with what the server now holds.
+// is merged with what the server now holds; what the device keeps is not lost to an unreadable file.
 public class SyncMergeTests
 {
     static Check Local(int id, string comment, string uolComment, bool? value = null, bool? uolValue = null)
@@ -36,5 +36,20 @@ public class SyncMergeTests
         Assert.Equal("nieuw", sent.Xcomment);
         Assert.False(sent.UolCollision);
         Assert.True(Assert.Single(toSend, c => c.Id == 3).UolCollision);
+    }
+
+    [Fact]
+    public void UnreadableChecksFileIsNotLostToTheNextSave()
+    {
+        var folder = Directory.CreateTempSubdirectory("unreadable").FullName;
+        Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", folder);
+        Data.Instance.Checks = new List<Check>();
+        const string kept = "<ArrayOfCheck><Check><Id>7</Id>";
+        File.WriteAllText(Directory.GetFiles(folder).Single(), kept);
+
+        Assert.Empty(Data.Instance.Checks);
+        Data.Instance.SaveChecks();
+
+        Assert.Contains(Directory.GetFiles(folder), f => File.ReadAllText(f) == kept);
     }
 }

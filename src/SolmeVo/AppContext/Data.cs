@@ -265,8 +265,13 @@ namespace SolmeVo.AppContext
                         stream.Close();
                     }
                 }
-                catch
+                catch (Exception e)
                 {
+                    LogHelper.LogError(string.Format("Error deserializing checklists: {0}", e.Message));
+                    // A file that is there but cannot be read is kept aside, so the next save does
+                    // not overwrite what it held.
+                    if (File.Exists(path))
+                        File.Copy(path, path + ".unreadable", true);
                     _checkLists = new List<CheckList>();
                 }
                 return _checkLists;
@@ -316,8 +321,11 @@ namespace SolmeVo.AppContext
                         stream.Close();
                     }
                 }
-                catch
+                catch (Exception e)
                 {
+                    LogHelper.LogError(string.Format("Error deserializing checks: {0}", e.Message));
+                    if (File.Exists(path))
+                        File.Copy(path, path + ".unreadable", true);
                     _checks = new List<Check>();
                 }
                 return _checks;
@@ -346,8 +354,11 @@ namespace SolmeVo.AppContext
                         stream.Close();
                     }
                 }
-                catch
+                catch (Exception e)
                 {
+                    LogHelper.LogError(string.Format("Error deserializing checks: {0}", e.Message));
+                    if (File.Exists(path))
+                        File.Copy(path, path + ".unreadable", true);
                     _checks = new List<Check>();
                 }
                 return (_checks ?? new List<Check>()).Where(x => x.IsOneTime).ToList();
