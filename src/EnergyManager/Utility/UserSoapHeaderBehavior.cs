@@ -35,9 +35,9 @@ namespace EnergyManager.Utility
                 HttpRequestMessageProperty h = (HttpRequestMessageProperty)message.Properties["httpRequest"];
 
                 h.Headers.Add("AuthenticationToken", SolmeVo.AppContext.Config.Token);
-                // Sent as the decimal's text; CurrentCulture is set to nl-NL per activity, so 1.5
-                // goes out as "1,5" here, unlike the SOAP branch.
-                h.Headers.Add("VersionNumberAndroid", SolmeVo.AppContext.Config.VersionNumber.ToString());
+                // Sent as the decimal's invariant text ("1.5"), as in the SOAP branch, whatever the
+                // activity's culture.
+                h.Headers.Add("VersionNumberAndroid", SolmeVo.AppContext.Config.VersionNumber.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 h.Headers.Add("CompanyCode", SolmeVo.AppContext.Config.CompanyCode);
 
                 // Assigns the property back under the same key.

@@ -105,6 +105,7 @@ namespace SolmeVo.AppContext
                                    Password = Config.Password
                                };
             Config.StartNetworkCall();
+            Config.Service.LoginCompleted -= LoginCompleted;
             Config.Service.LoginCompleted += LoginCompleted;
             Config.Service.LoginAsync(loginRequest);
         }

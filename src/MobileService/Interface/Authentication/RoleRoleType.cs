@@ -22,6 +22,6 @@ namespace MobileService.Interface.Authentication
         /// De gebruiker is een gewone werknemer
         /// </summary>
         [EnumMemberAttribute()]
-        Employee = 11
+        Employee = 2
     }
 }

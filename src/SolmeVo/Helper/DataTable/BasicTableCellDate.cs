@@ -14,7 +14,7 @@ namespace SolmeVo.Helper.DataTable
     {
         private readonly TextView _label;
         private readonly TextView _value;
-        private readonly BasicTableViewItem _data;
+        private BasicTableViewItem _data;
 
         public BasicTableCellDate(Context context, BasicTableViewItem data, ViewGroup parent, BasicTableForm form)
             : base(context, data, parent)
@@ -28,14 +28,13 @@ namespace SolmeVo.Helper.DataTable
             _label.Text = data.Name;
 
             _value = cellView.FindViewById<TextView>(Resource.Id.dateValue);
-            // A null date shows as DateTime.MinValue here, while UpdateCell and the picker fall
-            // back to today, and the format differs from the "dd-MM-yyyy" used after picking.
-            _value.Text = data.Date.GetValueOrDefault().ToShortDateString();
+            // A null date shows as today, as in UpdateCell and the picker.
+            _value.Text = data.Date.GetValueOrDefault(DateTime.Now).ToString("dd-MM-yyyy");
 
             ImageButton button = cellView.FindViewById<ImageButton>(Resource.Id.dateButton);
             button.Click += delegate
                                {
-                                   DateTime currentDate = data.Date.GetValueOrDefault(DateTime.Now);
+                                   DateTime currentDate = _data.Date.GetValueOrDefault(DateTime.Now);
                                    // DatePickerDialog takes a zero-based month, so March (3) is
                                    // passed as 2.
                                    var dialog = new DatePickerDialog(context, DateSet,
@@ -59,6 +58,7 @@ namespace SolmeVo.Helper.DataTable
 
         public override void UpdateCell(BasicTableViewItem data)
         {
+            _data = data;
             _label.Text = data.Name;
             _value.Text = data.Date.GetValueOrDefault(DateTime.Now).ToString("dd-MM-yyyy");
         }
