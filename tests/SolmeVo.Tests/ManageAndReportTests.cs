@@ -86,6 +86,25 @@ public class ManageAndReportTests
     }
 
     [Fact]
+    public void ReportListsRefreshOnEveryPullAndTheHeaderSelectsNothing()
+    {
+        using var app = new AppSession().OpenRoutes();
+        app.Do("tap 1");
+        app.Do("net off");
+        app.Do("start RapportageLijstenScreen");
+        app.Do("dialog OK");
+        app.Do("pull");
+        app.Shows("Geen verbinding.");
+        app.Do("dialog OK");
+        app.Do("net on");
+        app.Do("pull");
+        app.Shows("informationCellFirstRow: Dagelijkse controle");
+        Assert.False(app.Do("tap 1").StartsWith("!"), app.Screen);
+        app.Do("tap btn_right");
+        app.Shows("Selecteer eerst een lijst.");
+    }
+
+    [Fact]
     public void EmailReportRefusesBadAddressAndSendsMail()
     {
         using var app = AtLocation("RapportageLijstenScreen");

@@ -125,7 +125,8 @@ namespace SolmeVo.Screens
 			_listView.ItemClick += delegate(object sender, AdapterView.ItemClickEventArgs args)
 				{
 					// Position 0 is the location header added below, so the list row at position p
-					// maps to _myDataSource[p - 1].
+					// maps to _myDataSource[p - 1]; the header itself selects nothing.
+					if (args.Position < _listView.HeaderViewsCount) return;
 					_selectedCheckList = _myDataSource[args.Position - 1];
 					
 					// select the item
@@ -168,6 +169,8 @@ namespace SolmeVo.Screens
 			if (Helper.Reachability.InternetConnectionStatus() == Helper.NetworkStatus.NotReachable)
 			{				
 				ShowAlert(Resources.GetString(Resource.String.NoConnection), null);
+				// Closes the pull-to-refresh indicator even though no call is made.
+				_listView.OnRefreshCompleted();
 				return;
 			}
 			
@@ -197,6 +200,7 @@ namespace SolmeVo.Screens
 				{
 					AppContext.Config.EndNetworkCall();
 					DoneLoading();
+					_listView.OnRefreshCompleted();
 
 					if (e.Error != null)
 					{
