@@ -45,12 +45,13 @@ namespace SolmeVo.Screens
         }
 
         /// <summary>
-        /// The request is sent without a completion handler, and the local photo is removed right
-        /// away, so a server failure is not shown here.
+        /// The completion only ends the network call, and the local photo is removed right away,
+        /// so a server failure is not shown here.
         /// </summary>
         private void verwijder_button_Click(object sender, System.EventArgs e)
         {
             AppContext.Config.StartNetworkCall();
+            Config.Service.DeleteCheckImageCompleted += Service_DeleteCheckImageCompleted;
             Config.Service.DeleteCheckImageAsync(new DeleteCheckImageRequest
                                                      {
                                                          CheckId = ActivityHelper.Check.Id,
@@ -60,6 +61,12 @@ namespace SolmeVo.Screens
             AlriZoContext.Instance.DeletePhoto();
 
             OnBackPressed();
+        }
+
+        private static void Service_DeleteCheckImageCompleted(object sender, DeleteCheckImageCompletedEventArgs e)
+        {
+            Config.Service.DeleteCheckImageCompleted -= Service_DeleteCheckImageCompleted;
+            Config.EndNetworkCall();
         }
 	}
 }
