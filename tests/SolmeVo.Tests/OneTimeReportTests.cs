@@ -71,6 +71,26 @@ public class OneTimeReportTests
         Assert.DoesNotContain("Kapotte lamp", app.Screen);
         app.Do("start Homescreen");
         app.Shows("news_label: Meldingen [1]");
+        // Opened again through a link, the report handled on the device (still open on the server) is saved.
+        app.Do("open pelverix://1;10;6001");
+        app.Do("type editLargeEdit Lamp vervangen");
+        app.Do("tap Opslaan");
+        app.Shows("De melding is op het apparaat opgeslagen.");
+    }
+
+    [Fact]
+    public void NewReportOnAComposedListIsKeptOffline()
+    {
+        using var app = OneTimeLists();
+        app.Do("net off");
+        app.Do("tap 3");
+        app.Do("tap Nieuwe melding");
+        app.Do("type editSmallEdit Kabel los");
+        app.Do("tap dropDownValue");
+        app.Do("dialog 3");
+        app.Do("type editLargeEdit Bij de pomp");
+        app.Do("tap Opslaan");
+        app.Shows("De melding is op het apparaat opgeslagen.");
     }
 
     [Fact]

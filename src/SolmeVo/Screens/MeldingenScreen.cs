@@ -31,8 +31,8 @@ namespace SolmeVo.Screens
         private string Header { get; set; }
         /// <summary>
         /// Index of the table group holding the OK/NOK switches or, for a new task on a composed
-        /// list, the list dropdown. Starts at 2 and is raised in OnCreate and after the root-list
-        /// fetch to follow the groups CreateTableItems adds.
+        /// list, the list dropdown. Starts at 2, is raised in OnCreate for existing checks and set
+        /// by CreateTableItems when it adds the list dropdown.
         /// </summary>
         private int ok_nok_Index = 2;
         /// <summary>
@@ -83,7 +83,8 @@ namespace SolmeVo.Screens
             
             
             // Snapshot of the check before editing; TaakIsChanged compares against it and the
-            // offline save copies its values into the Uol* fields.
+            // offline save copies its values into the Uol* fields. A check opened through a link
+            // is snapshotted again once it is loaded.
             ActivityHelper.OriginalCheck = (MobileService.Interface.Check.Check)ActivityHelper.Check.Clone();
 
             // omdat het voor oneT mogelijk is om e.e.a. in te kunnen vullen
@@ -176,17 +177,15 @@ namespace SolmeVo.Screens
                                                // no second subscription behind.
                                                ActivityHelper.TaakGekoppeldEvent -= ActivityHelper_TaakGekoppeldEvent;
                                                ActivityHelper.TaakGekoppeldEvent += ActivityHelper_TaakGekoppeldEvent;
-                                               if (!Data.Instance.RootCheckLists.Any() || SamengesteldeLijst)
+                                               if (!Data.Instance.RootCheckLists.Any(x => x.CheckListId == ActivityHelper.CheckList.Id) || SamengesteldeLijst)
                                                {
                                                    var intent = new Intent(this, typeof(MeldingKoppelenLijstScreen));
                                                    StartActivity(intent);
                                                }
                                                else
                                                {
-                                                   // First throws if no root list belongs to the
-                                                   // current checklist; this branch assumes one exists
-                                                   // whenever root lists are loaded and the list is not
-                                                   // composed.
+                                                   // A list that is not composed has its one root
+                                                   // list here, so its tasks open at once.
                                                    ActivityHelper.AttachOneTimeTaskToListId =
                                                        Data.Instance.RootCheckLists.First(
                                                            x => x.CheckListId == ActivityHelper.CheckList.Id).Id;
@@ -263,6 +262,7 @@ namespace SolmeVo.Screens
                                                                        Name = ActivityHelper.Check.CheckListName
                                                                        , Id = ActivityHelper.LinkCheckListId.GetValueOrDefault()
                                                                    };
+                        ActivityHelper.OriginalCheck = (MobileService.Interface.Check.Check)ActivityHelper.Check.Clone();
                         CreateTableItems();
                         RefreshData();
                     }
@@ -404,8 +404,8 @@ namespace SolmeVo.Screens
 
         private void ShowFoto(byte[] foto)
         {
-            // Subscribed on each view; Instance_DeletePhotoDone does not unsubscribe, so repeated
-            // views add more handlers.
+            // Removed before it is added, so repeated views leave one handler.
+            AlriZoContext.Instance.DeletePhotoDone -= Instance_DeletePhotoDone;
             AlriZoContext.Instance.DeletePhotoDone += Instance_DeletePhotoDone;
             ActivityHelper.Foto = foto;
             ActivityHelper.FotoDeleteable = true;
@@ -497,6 +497,7 @@ namespace SolmeVo.Screens
                                                                                         Name = ActivityHelper.Check.CheckListName
                                                                                         , Id = ActivityHelper.LinkCheckListId.GetValueOrDefault()
                                                                                     };
+                                          ActivityHelper.OriginalCheck = (MobileService.Interface.Check.Check)ActivityHelper.Check.Clone();
                                           CreateTableItems();
                                           RefreshData();
                                       }
@@ -567,17 +568,6 @@ namespace SolmeVo.Screens
                                           x => x.CheckListId == ActivityHelper.CheckList.Id);
                                       Data.Instance.RootCheckLists.AddRange(e.Result.ListItems);
                                       Data.Instance.SaveListItems();
-                                      
-                                      if (ActivityHelper.NewOneTimeTask && SamengesteldeLijst)
-                                      {
-                                          // A new one-time task on a composed list gets the
-                                          // list-select group in front of the summary group, so
-                                          // both indexes shift by one. This runs once per
-                                          // successful root-list fetch; a second successful fetch
-                                          // on the same screen would shift them again.
-                                          ok_nok_Index++;
-                                          klaarIndex++;
-                                      }
                                   }
                                   else
                                   {
@@ -717,7 +707,7 @@ namespace SolmeVo.Screens
                 {
                     var lists = Data.Instance.RootCheckLists.Where(x => x.CheckListId == ActivityHelper.CheckList.Id);
 
-                    if (SamengesteldeLijst && lists != null)
+                    if (SamengesteldeLijst && lists.Any())
                     {
                         tableItemGroup = new BasicTableViewItemGroup { Name = this.Resources.GetString(Resource.String.lijstSelecteren) };
 
@@ -790,6 +780,10 @@ namespace SolmeVo.Screens
                                                          });  
                         }
                         
+                        // The list-select group comes in front of the summary group, so both
+                        // indexes point one further.
+                        ok_nok_Index = _tableItems.Count;
+                        klaarIndex = ok_nok_Index + 1;
                         _tableItems.Add(tableItemGroup);
                     }
                 }
@@ -963,9 +957,10 @@ namespace SolmeVo.Screens
                 {
                     var currentCheck = Data.Instance.OneTimeChecks.FirstOrDefault(x => x.Id == ActivityHelper.Check.Id);
 
-                    // A new check (Id 0) is not in OneTimeChecks yet, so the edited object itself
+                    // A new check (Id 0), or one not kept on the device (opened through a link after
+                    // it was handled here), is not in OneTimeChecks, so the edited object itself
                     // is stored.
-                    if (ActivityHelper.Check.Id == 0)
+                    if (ActivityHelper.Check.Id == 0 || currentCheck == null)
                     {
                         currentCheck = ActivityHelper.Check;
                     }
@@ -1040,7 +1035,7 @@ namespace SolmeVo.Screens
                             Data.Instance.RootCheckLists.FirstOrDefault(
                                 x => x.Id == currentCheck.CheckListId);
 
-                        currentCheck.CheckListName = list.CheckListName;
+                        currentCheck.CheckListName = list != null ? list.CheckListName : ActivityHelper.CheckList.Name;
                     }
 
                     currentCheck.IsActive = true;
@@ -1071,7 +1066,7 @@ namespace SolmeVo.Screens
                         ActivityHelper.Check = currentCheck;
                     }
 
-                    if (ActivityHelper.Check != null && ActivityHelper.NewOneTimeTask)
+                    if (ActivityHelper.Check != null && !Data.Instance.Checks.Contains(currentCheck))
                     {
                         Data.Instance.Checks.Add(currentCheck);
                     }
@@ -1139,6 +1134,7 @@ namespace SolmeVo.Screens
 
                     if (dropdownValue == "Selecteer een lijst")
                     {
+                        Config.EndNetworkCall();
                         DoneLoading();
                         ShowAlert(Resources.GetString(Resource.String.lijstLeeg));
                         return;
@@ -1197,7 +1193,7 @@ namespace SolmeVo.Screens
 
                                       AlriZoContext.Instance.RecalculateReportNumbers(ActivityHelper.Check);
 
-                                      ShowAlert(Resources.GetString(Resource.String.opgeslagenLite), NavigateAway);
+                                      ShowAlert(Resources.GetString(Resource.String.opgeslagen), NavigateAway);
                                   }
                                   else
                                   {
