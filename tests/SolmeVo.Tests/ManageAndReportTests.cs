@@ -45,6 +45,16 @@ public class ManageAndReportTests
         app.Shows("== Taken beheren ==", "1. Ochtendronde");
         app.Do("back");
         app.Shows("2. informationCellFirstRow: Ochtendronde | informationCellSecondRow: Rondgang over het bedrijf");
+        // A save that fails (the server is gone) leaves the change unsaved: back still asks.
+        app.Do("tap 2");
+        app.Do("tap btn_right");
+        app.Do("type Naam Avondronde");
+        app.Server.Dispose();
+        app.Do("tap btn_right");
+        app.Shows("Er is een onbekende fout opgetreden");
+        app.Do("dialog OK");
+        app.Do("back");
+        app.Shows("Naam of omschrijving is gewijzigd. Wilt u de wijzigingen opslaan?");
     }
 
     [Fact]
@@ -60,6 +70,15 @@ public class ManageAndReportTests
         app.Shows("Wilt u deze taak uitzetten?");
         app.Do("dialog Ja");
         app.Shows("== Taken beheren ==", "2. Hekwerk nalopen | informationCellSecondRow: Actief: Nee, Voor: " + Day(10));
+        // A save that fails (the server is gone) says so and keeps the screen with its edits.
+        app.Do("tap 1.2");
+        app.Do("tap dateButton");
+        app.Do("date " + Day(12));
+        app.Server.Dispose();
+        app.Do("tap btn_right");
+        app.Shows("Er is een onbekende fout opgetreden");
+        app.Do("dialog OK");
+        app.Shows("== Taak beheren ==", "dateValue: " + Day(12));
     }
 
     [Fact]

@@ -64,16 +64,13 @@ namespace SolmeVo.Screens
             AppContext.AlriZoContext.Instance.ForceRefresh = true;
             AppContext.AlriZoContext.Instance.ListChanged = true;
 
-            // The shared checklist is updated before the server confirms, so after this Changed()
-            // returns false and a later back press leaves without asking.
-            AppContext.ActivityHelper.CheckList.Name = name;
-            AppContext.ActivityHelper.CheckList.Description = description;
-
+            // The shared checklist is updated only when the server confirms, so after a failed
+            // save Changed() stays true and a back press still asks.
             var request = new MobileService.Interface.CheckList.ManageCheckListRequest
                                 {
                                     CheckListId = AppContext.ActivityHelper.CheckList.Id,
-                                    Name = AppContext.ActivityHelper.CheckList.Name,
-                                    Description = AppContext.ActivityHelper.CheckList.Description
+                                    Name = name,
+                                    Description = description
                                 };
 
             // The handler is attached per save and removed in the completion handler, so each
@@ -104,7 +101,9 @@ namespace SolmeVo.Screens
                 if (e.Result.Success)
                 {
                     AppContext.AlriZoContext.Instance.ListChanged = true;
-                    // Changed() is now false because the shared checklist was already updated, so
+                    AppContext.ActivityHelper.CheckList.Name = _tableItems[0].Items[0].Value;
+                    AppContext.ActivityHelper.CheckList.Description = _tableItems[0].Items[1].Value;
+                    // Changed() is now false because the shared checklist was just updated, so
                     // this back press closes the screen without the prompt.
                     OnBackPressed();
                     return;

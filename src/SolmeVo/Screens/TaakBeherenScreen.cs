@@ -93,17 +93,14 @@ namespace SolmeVo.Screens
 				// Force a refresh as data is updated
 				AlriZoContext.Instance.ForceRefresh = true;
 
-				// The cached item is updated before the request is built, so the request carries
-				// the new values.
-				ActivityHelper.ListItemSev.EndDate = deadline;
-				ActivityHelper.ListItemSev.IsActive = active;
-
+				// The cached item is updated only when the server confirms, so a failed save leaves
+				// it as stored and a next save sends the edits again.
 				var request = new ManageCheckRequest {
 					ListItemSevId = ActivityHelper.ListItemSev.Id,
 					LocationId = ActivityHelper.ListItemSev.LocationId,
 					FrequencyId = ActivityHelper.ListItemSev.FrequencyId,
-					EndDateInterval = ActivityHelper.ListItemSev.EndDate,
-					Active = ActivityHelper.ListItemSev.IsActive,
+					EndDateInterval = deadline,
+					Active = active,
 					CheckListId = ActivityHelper.ListItemSev.CheckListId,
 					ListItemId = ActivityHelper.ListItemSev.ListItemId,
 				};
@@ -118,6 +115,16 @@ namespace SolmeVo.Screens
 		{
 			Config.Service.ManageCheckCompleted -= ServiceOnManageCheckCompleted;
 			RunOnUiThread (() => {
+				if (e.Error != null) {
+					Config.HandleException(this, e.Error);
+					return;
+				}
+				if (!e.Result.Success) {
+					ShowAlert(e.Result.Message);
+					return;
+				}
+				ActivityHelper.ListItemSev.EndDate = _tableItems[0].Items[0].Date.GetValueOrDefault();
+				ActivityHelper.ListItemSev.IsActive = _tableItems[0].Items[1].Bool.GetValueOrDefault();
 				// Calls the base method directly to bypass the unsaved-changes check in the
 				// override below.
 				base.OnBackPressed();
