@@ -65,9 +65,11 @@ namespace Android.App
         protected virtual void OnResume() { }
         public virtual void OnBackPressed() { Finish(); }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
+        protected virtual void OnDestroy() { }
 
         internal void Create(Bundle bundle) { OnCreate(bundle); }
         internal void Resume() { OnResume(); }
+        internal void Destroy() { OnDestroy(); }
         internal void DeliverResult(int requestCode, Result resultCode, Intent data) { OnActivityResult(requestCode, resultCode, data); }
 
         public bool RequestWindowFeature(WindowFeatures featureId) { CustomTitle |= featureId == WindowFeatures.CustomTitle; return true; }

@@ -218,6 +218,7 @@ namespace Android.App
             foreach (var gone in Stack.Where(a => a.Finished).ToList())
             {
                 Stack.Remove(gone);
+                gone.Destroy();
                 if (ResultTargets.TryGetValue(gone, out var target))
                 {
                     ResultTargets.Remove(gone);
