@@ -201,8 +201,9 @@ namespace SolmeVo.Screens
 
         private void ShowFoto(byte[] foto)
         {
-            // This subscribes again on every view and never unsubscribes, so after several views
-            // one delete runs the handler several times. The handler's effects are idempotent.
+            // Removed first, so after several views one delete runs the handler once; OnDestroy
+            // removes it for good.
+            AlriZoContext.Instance.DeletePhotoDone -= Instance_DeletePhotoDone;
             AlriZoContext.Instance.DeletePhotoDone += Instance_DeletePhotoDone;
             // The photo is passed to FotoTonenScreen through shared static state, not through
             // intent extras.
@@ -559,7 +560,7 @@ namespace SolmeVo.Screens
                         ActivityHelper.Check.Foto = _foto;
                         ActivityHelper.Check.FotoIngevoegd = true;
                     }
-                    else
+                    else if (_fotoVerwijderd)
                     {
                         ActivityHelper.Check.FotoIngevoegd = false;
                     }
@@ -695,6 +696,12 @@ namespace SolmeVo.Screens
             {
                 NavigateAway();
             }
+        }
+
+        protected override void OnDestroy()
+        {
+            AlriZoContext.Instance.DeletePhotoDone -= Instance_DeletePhotoDone;
+            base.OnDestroy();
         }
 
         private void CreateDirectoryForPictures()
