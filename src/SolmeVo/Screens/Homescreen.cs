@@ -337,6 +337,9 @@ namespace SolmeVo.Screens
                                   // cannot access it.
                                   SolmeVo.AppContext.ActivityHelper.Check = e.Result.Checks.FirstOrDefault(x => x.Id == SolmeVo.AppContext.ActivityHelper.LinkCheckId.GetValueOrDefault());
                                   SolmeVo.AppContext.ActivityHelper.CheckList = SolmeVo.AppContext.Data.Instance.CheckLists.FirstOrDefault(x => x.Id == SolmeVo.AppContext.ActivityHelper.LinkCheckListId);
+                                  // The locations request runs alongside and may answer later, so the
+                                  // next screen gets the link's location from the stored locations.
+                                  SolmeVo.AppContext.ActivityHelper.Location = SolmeVo.AppContext.Data.Instance.Locations.FirstOrDefault(x => x.Id == SolmeVo.AppContext.ActivityHelper.LocationId.GetValueOrDefault());
 
                                   if (SolmeVo.AppContext.ActivityHelper.Check == null)
                                   {
@@ -429,8 +432,8 @@ namespace SolmeVo.Screens
             if (SolmeVo.AppContext.Data.Instance.ReportNumbers != null)
             {
                 var meldingen = Window.FindViewById<TextView>(Resource.Id.news_label);
-                // The count is appended only when positive; a total of 0 leaves the label
-                // unchanged.
+                // The count is appended only when positive; a total of 0 shows the plain label.
+                meldingen.Text = this.Resources.GetString(Resource.String.meldingen);
                 if (SolmeVo.AppContext.Data.Instance.ReportNumbers.Total > 0)
                 {
                     meldingen.Text = this.Resources.GetString(Resource.String.meldingen) + " [" + SolmeVo.AppContext.Data.Instance.ReportNumbers.Total.ToString() + "]";
@@ -467,6 +470,13 @@ namespace SolmeVo.Screens
 			DoneLoading();
             CheckForLinkCheck();
 		}
+
+        protected override void OnDestroy()
+        {
+            // The news timer would keep running for a screen that is gone.
+            if (_newsTimer != null) _newsTimer.Dispose();
+            base.OnDestroy();
+        }
 
         private void ServiceOnGetNewsItemsCompleted(object sender,
             GetNewsItemsCompletedEventArgs e)
