@@ -20,6 +20,11 @@ public class OneTimeReportTests
         app.Shows("Dagelijkse controle [1]", "Brandveiligheid [1]");
         app.Do("tap 2");
         app.Shows("topbar_title: Meldingen", "btn_right: <Nieuwe melding>", "Kapotte lamp in de schuur");
+        // A link after a new report was started opens the existing report, not a new one.
+        app.Do("tap Nieuwe melding");
+        app.Do("back");
+        app.Do("open pelverix://1;10;6001");
+        app.Shows("topbar_title: Melding beheren", "switchText: Taak afgehandeld");
     }
 
     [Fact]

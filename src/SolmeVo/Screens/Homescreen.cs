@@ -208,6 +208,8 @@ namespace SolmeVo.Screens
 			SolmeVo.AppContext.ActivityHelper.LinkCheckListId = SolmeVo.AppContext.AlriZoContext.Instance.UrlCheckListId ?? 0;
 			SolmeVo.AppContext.ActivityHelper.LinkCheckId = SolmeVo.AppContext.AlriZoContext.Instance.UrlCheckId;
 			SolmeVo.AppContext.ActivityHelper.LocationId = SolmeVo.AppContext.AlriZoContext.Instance.UrlLocationId ?? 0;
+			// A link opens an existing check, also after "Nieuwe melding" was tapped before.
+			SolmeVo.AppContext.ActivityHelper.NewOneTimeTask = false;
 
             // now clear the values
 			SolmeVo.AppContext.AlriZoContext.Instance.UrlLocationId = null;
