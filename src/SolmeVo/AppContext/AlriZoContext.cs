@@ -23,12 +23,8 @@ namespace SolmeVo.AppContext
         private static AlriZoContext _alriZoContext;
 
         public bool LoggingIn;
-        private LoginDoneHandler loginDone;
-        private SyncDoneHandler syncDone;
         private bool _isSynchronizing;
         private int _questionCount;
-
-        private DeletePhotoHandler deletePhotoDone;
 
         public Activity
             CurrentActivity
@@ -147,48 +143,15 @@ namespace SolmeVo.AppContext
 
             // LoginDone is raised after success, failure and exception alike, so handlers must
             // check HasActiveSession themselves.
-            if (loginDone != null)
+            if (LoginDone != null)
             {
-                loginDone(this, e);
+                LoginDone(this, e);
             }
         }
 
-        public bool LoginDoneHasHandler { get { return loginDone != null; } }
+        public bool LoginDoneHasHandler { get { return LoginDone != null; } }
 
-        /// <summary>
-        /// This is a lock-free compare-and-swap loop. It retries until no other thread replaced the
-        /// delegate between the read and the swap, so concurrent add or remove calls cannot lose
-        /// each other.
-        /// </summary>
-        public event LoginDoneHandler LoginDone
-        {
-            add
-            {
-                var oldHandler = loginDone;
-                LoginDoneHandler assumed;
-                do
-                {
-                    assumed = oldHandler;
-                    var newHandler = (LoginDoneHandler) Delegate.Combine(assumed, value);
-                    oldHandler = System.Threading.Interlocked.CompareExchange(
-                        ref loginDone, newHandler, assumed);
-                } while (oldHandler != assumed);
-
-            }
-            remove
-            {
-                var oldHandler = loginDone;
-                LoginDoneHandler assumed;
-                do
-                {
-                    assumed = oldHandler;
-                    var newHandler = (LoginDoneHandler) Delegate.Remove(assumed, value);
-                    oldHandler = System.Threading.Interlocked.CompareExchange(
-                        ref loginDone, newHandler, assumed);
-                } while (oldHandler != assumed);
-
-            }
-        }
+        public event LoginDoneHandler LoginDone;
 
         public Person Person { get; set; }
 
@@ -209,35 +172,7 @@ namespace SolmeVo.AppContext
         /// </summary>
         public int? UrlCheckId { get; set; }
 
-        public event SyncDoneHandler SyncDone
-        {
-            add
-            {
-                var oldHandler = syncDone;
-                SyncDoneHandler assumed;
-                do
-                {
-                    assumed = oldHandler;
-                    var newHandler = (SyncDoneHandler)Delegate.Combine(assumed, value);
-                    oldHandler = System.Threading.Interlocked.CompareExchange(
-                        ref syncDone, newHandler, assumed);
-                } while (oldHandler != assumed);
-
-            }
-            remove
-            {
-                var oldHandler = syncDone;
-                SyncDoneHandler assumed;
-                do
-                {
-                    assumed = oldHandler;
-                    var newHandler = (SyncDoneHandler)Delegate.Remove(assumed, value);
-                    oldHandler = System.Threading.Interlocked.CompareExchange(
-                        ref syncDone, newHandler, assumed);
-                } while (oldHandler != assumed);
-
-            }
-        }
+        public event SyncDoneHandler SyncDone;
 
         /// <summary>
         /// Reads and writes go through a lock because the flag is set and checked from different
@@ -410,53 +345,22 @@ namespace SolmeVo.AppContext
             // is not invoked twice.
             Config.Service.GetSyncListCompleted -= HandleSyncList;
             Config.EndNetworkCall();
-            if (syncDone != null)
+            if (SyncDone != null)
             {
-                syncDone(sender, e);
+                SyncDone(sender, e);
             }
         }
 
-        /// <summary>
-        /// This uses the same compare-and-swap add and remove loop as LoginDone.
-        /// </summary>
-        public event DeletePhotoHandler DeletePhotoDone
-        {
-            add
-            {
-                var oldHandler = deletePhotoDone;
-                DeletePhotoHandler assumed;
-                do
-                {
-                    assumed = oldHandler;
-                    var newHandler = (DeletePhotoHandler)Delegate.Combine(assumed, value);
-                    oldHandler = System.Threading.Interlocked.CompareExchange(
-                        ref deletePhotoDone, newHandler, assumed);
-                } while (oldHandler != assumed);
-
-            }
-            remove
-            {
-                var oldHandler = deletePhotoDone;
-                DeletePhotoHandler assumed;
-                do
-                {
-                    assumed = oldHandler;
-                    var newHandler = (DeletePhotoHandler)Delegate.Remove(assumed, value);
-                    oldHandler = System.Threading.Interlocked.CompareExchange(
-                        ref deletePhotoDone, newHandler, assumed);
-                } while (oldHandler != assumed);
-
-            }
-        }
+        public event DeletePhotoHandler DeletePhotoDone;
 
         /// <summary>
         /// The event is raised with a null sender. With no subscribers, nothing happens.
         /// </summary>
         public void DeletePhoto()
         {
-            if (deletePhotoDone != null)
+            if (DeletePhotoDone != null)
             {
-                deletePhotoDone(null, new EventArgs());
+                DeletePhotoDone(null, new EventArgs());
             }
         }
 
