@@ -32,16 +32,16 @@ namespace EnergyManager.Utility
             {
                 // Throws if the message has no "httpRequest" property, so this branch relies on
                 // the property being present.
-                HttpRequestMessageProperty h = (HttpRequestMessageProperty)message.Properties["httpRequest"];
+                HttpRequestMessageProperty httpRequest = (HttpRequestMessageProperty)message.Properties["httpRequest"];
 
-                h.Headers.Add("AuthenticationToken", SolmeVo.AppContext.Config.Token);
+                httpRequest.Headers.Add("AuthenticationToken", SolmeVo.AppContext.Config.Token);
                 // Sent as the decimal's invariant text ("1.5"), as in the SOAP branch, whatever the
                 // activity's culture.
-                h.Headers.Add("VersionNumberAndroid", SolmeVo.AppContext.Config.VersionNumber.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                h.Headers.Add("CompanyCode", SolmeVo.AppContext.Config.CompanyCode);
+                httpRequest.Headers.Add("VersionNumberAndroid", SolmeVo.AppContext.Config.VersionNumber.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                httpRequest.Headers.Add("CompanyCode", SolmeVo.AppContext.Config.CompanyCode);
 
                 // Assigns the property back under the same key.
-                message.Properties["httpRequest"] = h;
+                message.Properties["httpRequest"] = httpRequest;
             }
 			return message;
 		}

@@ -163,10 +163,10 @@ namespace SolmeVo.AppContext
 			AlriZoContext.Instance.LoggingIn = false;
 			AlriZoContext.Instance.CurrentActivity.RunOnUiThread(()=>{
 
-				LoginCompletedEventArgs loginErr = (LoginCompletedEventArgs)e;
+				LoginCompletedEventArgs loginArgs = (LoginCompletedEventArgs)e;
 				// Result is read only when Error is null, because reading Result after a failed
 				// async call throws.
-				if (loginErr.Error != null || !loginErr.Result.Success)
+				if (loginArgs.Error != null || !loginArgs.Result.Success)
                 {
                     ShowMessage("Fout", "Aanmelden mislukt", () =>
                     {
@@ -181,7 +181,7 @@ namespace SolmeVo.AppContext
                 ShowMessage("Succes", "Aanmelden gelukt", () =>
                 {
                     // Naar home
-                    Data.Instance.ReportNumbers = loginErr.Result.ReportNumbers;
+                    Data.Instance.ReportNumbers = loginArgs.Result.ReportNumbers;
                     var intent = new Intent(Context, typeof(SolmeVo.Screens.Homescreen));
                     intent.AddFlags(ActivityFlags.ClearTop);
                     Context.StartActivity(intent);
@@ -271,7 +271,7 @@ namespace SolmeVo.AppContext
                     // be kept.
                     _locationId = Preferences.GetInt(LOCATION_ID_KEY, -1);
 
-                    if (_locationId == -1 && _locationId != null) _locationId = null;
+                    if (_locationId == -1) _locationId = null;
                 }
 
                 return _locationId;
@@ -417,10 +417,9 @@ namespace SolmeVo.AppContext
 
                     var cb = new CustomBinding(binding);
 
-                    var newBindingElements = cb.Elements;
                     // Inserted first in the binding stack so the cookie container element wraps
                     // the HTTP transport below it.
-                    newBindingElements.Insert(0, new HttpCookieContainerBindingElement());
+                    cb.Elements.Insert(0, new HttpCookieContainerBindingElement());
 
                     try
                     {

@@ -87,7 +87,7 @@ namespace SolmeVo.Helper.DataTable
                     // Position flags are set before the cell is built because its constructor
                     // reads them for the background.
                     tableCell = GetView(item);
-                    tableCell.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent); ;
+                    tableCell.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
                 
                     AddView(tableCell);
 
@@ -96,9 +96,9 @@ namespace SolmeVo.Helper.DataTable
                     {
                         var separator = new ImageView(_context);
                         // A 2-pixel line inset 30 pixels on each side.
-                        var params1 = new LayoutParams(ViewGroup.LayoutParams.MatchParent, 2);
-                        params1.SetMargins(30, 0, 30, 0);
-                        separator.LayoutParameters = params1;
+                        var separatorParams = new LayoutParams(ViewGroup.LayoutParams.MatchParent, 2);
+                        separatorParams.SetMargins(30, 0, 30, 0);
+                        separator.LayoutParameters = separatorParams;
                         separator.SetBackgroundColor(Resources.GetColor(Resource.Color.theme_green_grey));
                         AddView(separator);
                     }

@@ -44,7 +44,7 @@ namespace SolmeVo.Helper.DataTable
             if (check.InputDate != null)
                 SecondRow = string.Format("Uitgevoerd op {0} ({1})", check.InputDate.Value.ToShortDateString(), check.NickName);
             else
-                SecondRow = string.Format("Niet uitgevoerd");
+                SecondRow = "Niet uitgevoerd";
             DataObject = check;
             GroupName = check.CheckListName;
         }
