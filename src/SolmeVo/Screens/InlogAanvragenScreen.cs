@@ -38,7 +38,7 @@ namespace SolmeVo.Screens
 
             //Add Secondbutton
             Button button2 = Window.FindViewById<Button>(Resource.Id.btn_left);
-            button2.Text = Resources.GetString(Resource.String.TerugButtonText); ;
+            button2.Text = Resources.GetString(Resource.String.TerugButtonText);
             button2.Visibility = ViewStates.Gone;
         }
 
