@@ -31,15 +31,15 @@ namespace SolmeVo.Screens
             Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = Title;
 
             //Add FirstButton
-            Button button1 = Window.FindViewById<Button>(Resource.Id.btn_right);
+            Button rightButton = Window.FindViewById<Button>(Resource.Id.btn_right);
             // Both header buttons are hidden on this screen; the request is started from the
             // button row inside the form.
-            button1.Visibility = ViewStates.Gone;
+            rightButton.Visibility = ViewStates.Gone;
 
             //Add Secondbutton
-            Button button2 = Window.FindViewById<Button>(Resource.Id.btn_left);
-            button2.Text = Resources.GetString(Resource.String.TerugButtonText);
-            button2.Visibility = ViewStates.Gone;
+            Button leftButton = Window.FindViewById<Button>(Resource.Id.btn_left);
+            leftButton.Text = Resources.GetString(Resource.String.TerugButtonText);
+            leftButton.Visibility = ViewStates.Gone;
         }
 
         private void CreateTableItems()
