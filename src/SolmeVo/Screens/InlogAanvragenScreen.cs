@@ -229,9 +229,7 @@ namespace SolmeVo.Screens
                         StartActivity(view_int);
                     };
 
-                    var message = e.Result.Message;
-
-                    ShowAlert(message, act);
+                    ShowAlert(e.Result.Message, act);
                 }
                 else
                 {
