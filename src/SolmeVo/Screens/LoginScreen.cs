@@ -27,8 +27,8 @@ namespace SolmeVo.Screens
             var title = Window.FindViewById<TextView>(Resource.Id.topbar_title);
             title.Text = this.Title;
             
-            var img = Window.FindViewById<Button>(Resource.Id.btn_right);
-            img.Visibility = Android.Views.ViewStates.Gone;
+            var rightButton = Window.FindViewById<Button>(Resource.Id.btn_right);
+            rightButton.Visibility = Android.Views.ViewStates.Gone;
 			
             var backButton = this.Window.FindViewById<Button>(Resource.Id.btn_left);
 			backButton.Visibility = Android.Views.ViewStates.Gone;
