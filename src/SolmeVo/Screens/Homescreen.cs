@@ -29,8 +29,8 @@ namespace SolmeVo.Screens
 			SetLayout(Resource.Layout.Homescreen);
             _random = new Random();
 
-            var btnTitle = Window.FindViewById<TextView>(Resource.Id.topbar_title);
-            btnTitle.Text = Title;
+            var titleText = Window.FindViewById<TextView>(Resource.Id.topbar_title);
+            titleText.Text = Title;
 
             var btnAction = Window.FindViewById<Button>(Resource.Id.btn_right);
 			btnAction.Visibility = ViewStates.Gone;
@@ -457,9 +457,9 @@ namespace SolmeVo.Screens
             var selectedItem = _myDataSource[_selectedIndex];
 
 
-            var newsItem = Window.FindViewById<Button>(Resource.Id.news_tile);
+            var newsTile = Window.FindViewById<Button>(Resource.Id.news_tile);
             var newsItemContent = Window.FindViewById<TextView>(Resource.Id.news_item_content);
-            newsItem.Text = selectedItem.Title;
+            newsTile.Text = selectedItem.Title;
             newsItemContent.Text = selectedItem.Message;
         }
 
