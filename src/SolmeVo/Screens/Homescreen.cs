@@ -505,8 +505,7 @@ namespace SolmeVo.Screens
 						// when RefreshNews picks again.
 						_newsTimer.Elapsed += delegate(object ts, System.Timers.ElapsedEventArgs te)
 						{
-							int r = _random.Next(_myDataSource.Count());
-							_selectedIndex = r;
+							_selectedIndex = _random.Next(_myDataSource.Count());
 							RunOnUiThread(RefreshNews);
 						};
                         // This rotates the news item every 5000 ms, i.e. every 5 seconds.
