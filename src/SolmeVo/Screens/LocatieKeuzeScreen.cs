@@ -43,10 +43,10 @@ namespace SolmeVo.Screens
             Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = this.Title;
             Window.FindViewById<Button>(Resource.Id.btn_left).Visibility = ViewStates.Gone;
 
-            var btnBack = Window.FindViewById<Button>(Resource.Id.btn_right);
-            btnBack.Text = this.Resources.GetString(Resource.String.Home);
-            btnBack.Visibility = ViewStates.Visible;
-            btnBack.Click += (sender, args) => GoHome();
+            var btnHome = Window.FindViewById<Button>(Resource.Id.btn_right);
+            btnHome.Text = this.Resources.GetString(Resource.String.Home);
+            btnHome.Visibility = ViewStates.Visible;
+            btnHome.Click += (sender, args) => GoHome();
 
             // Report numbers are fetched only in one-time-task mode and only when online. Offline,
             // the last stored numbers in Data.Instance stay in use.
