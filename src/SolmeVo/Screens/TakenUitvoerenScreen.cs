@@ -94,16 +94,16 @@ namespace SolmeVo.Screens
                 ActivityHelper.CheckList.Description);
             
             {
-                var rightText = new TextView(this)
+                var headerText = new TextView(this)
                 {
                     Text = descriptionText,
                     TextSize = 18
                 };
 
-                rightText.SetTextColor(this.Resources.GetColor(Resource.Color.main_color));
-                rightText.SetPadding(30, 0, 30, 0);
+                headerText.SetTextColor(this.Resources.GetColor(Resource.Color.main_color));
+                headerText.SetPadding(30, 0, 30, 0);
 
-                _mainLayout.AddView(rightText);
+                _mainLayout.AddView(headerText);
             }
 
             // Add listview to main layout
