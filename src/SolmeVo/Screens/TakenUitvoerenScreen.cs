@@ -157,8 +157,8 @@ namespace SolmeVo.Screens
                 return;
             }
 
-            var intent2 = new Intent(this, typeof(TaakUitvoerenScreen));
-            this.StartActivity(intent2);
+            var taskIntent = new Intent(this, typeof(TaakUitvoerenScreen));
+            this.StartActivity(taskIntent);
         }
 
         void _listView_GroupCollapse(object sender, ExpandableListView.GroupCollapseEventArgs e)
