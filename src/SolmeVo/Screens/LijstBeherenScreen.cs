@@ -119,24 +119,24 @@ namespace SolmeVo.Screens
 
             var header = String.Format(this.Resources.GetString(Resource.String.LocationHeader),
                                        AppContext.ActivityHelper.CheckList.Name);
-            var groupLocation = new BasicTableViewItemGroup
+            var groupList = new BasicTableViewItemGroup
             {
                 Name = header
             };
-            groupLocation.Items.Add(new BasicTableViewItem
+            groupList.Items.Add(new BasicTableViewItem
                                         {
                                             Name = this.Resources.GetString(Resource.String.ChecklistName),
                                             Value = AppContext.ActivityHelper.CheckList.Name,
                                             Type = BasicTableViewItem.BasicTableCellType.Text
                                         });
-            groupLocation.Items.Add(new BasicTableViewItem
+            groupList.Items.Add(new BasicTableViewItem
                                         {
                                             Name = this.Resources.GetString(Resource.String.ChecklistDescription),
                                             Value = AppContext.ActivityHelper.CheckList.Description,
                                             Type = BasicTableViewItem.BasicTableCellType.Text
                                         });
 
-            _tableItems.Add(groupLocation);
+            _tableItems.Add(groupList);
 
             var scroller = new ScrollView(this);
             var tableForm = new BasicTableForm(this, _tableItems, scroller);
