@@ -39,20 +39,20 @@ namespace SolmeVo.Screens
 		{
 			_tableItems = new List<BasicTableViewItemGroup>();
 
-			var deadline = new BasicTableViewItemGroup () {
+			var taskGroup = new BasicTableViewItemGroup () {
 				Name = ActivityHelper.ListItemSev.Description,
 			};			
-			deadline.Items.Add (new BasicTableViewItem () { 
+			taskGroup.Items.Add (new BasicTableViewItem () { 
 				Name = Resources.GetString(Resource.String.deadline),
 				Date = ActivityHelper.ListItemSev.EndDate,
 				Type = BasicTableViewItem.BasicTableCellType.Date,
 			});
-			deadline.Items.Add (new BasicTableViewItem () { 
+			taskGroup.Items.Add (new BasicTableViewItem () { 
 				Name = Resources.GetString(Resource.String.active), 
 				Bool = ActivityHelper.ListItemSev.IsActive,
 				Type = BasicTableViewItem.BasicTableCellType.Switch,
 			});
-			_tableItems.Add (deadline);
+			_tableItems.Add (taskGroup);
 
 			var scrollView = new ScrollView(this);
 			var formView = new BasicTableForm(this, _tableItems, scrollView);
