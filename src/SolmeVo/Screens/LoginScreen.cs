@@ -152,7 +152,7 @@ namespace SolmeVo.Screens
 				
 				if (e.Result.Success) 
 				{
-					var remeberPassword = _tableItems[0].Items[3].Bool ?? false;
+					var rememberPassword = _tableItems[0].Items[3].Bool ?? false;
 					var company = _tableItems[0].Items[0].Value;
 					var user = _tableItems[0].Items[1].Value;
 					var pass = _tableItems[0].Items[2].Value;
@@ -160,7 +160,7 @@ namespace SolmeVo.Screens
                     
                     AppContext.AlriZoContext.Instance.Person = e.Result.Person;
                     
-					Config.RememberPassword = remeberPassword;
+					Config.RememberPassword = rememberPassword;
 					Config.CompanyCode = company;
 					Config.Username = user;
 					Config.Password = pass;
