@@ -431,17 +431,17 @@ namespace SolmeVo.Screens
         private bool TaakIsChanged()
         {
             bool? taakVergeten = _tableItems[1].Items[1].Bool;
-            bool? taakUitgevoerd = _tableItems[1].Items[0].Bool;
-            bool? opmerkingChecked = _tableItems[2].Items[1].Bool;
+            bool? taakKlaar = _tableItems[1].Items[0].Bool;
+            bool? taakUitgevoerd = _tableItems[2].Items[1].Bool;
             string xComment = _tableItems[2].Items[0].Value;
 
             // The two switches are mapped back to the three-state value, with Finished winning.
             // For example, Finished off and Forgotten on gives false; both off gives null.
-            bool? boolean = taakUitgevoerd == true
+            bool? boolean = taakKlaar == true
                                 ? true
                                 : taakVergeten == true ? false : (bool?) null;
 
-            bool checkd = opmerkingChecked == true;
+            bool checkd = taakUitgevoerd == true;
             // Blank or whitespace comments are treated as null on both sides, so clearing an empty
             // comment is not a change.
             string xcmt = String.IsNullOrWhiteSpace(xComment) ? null : xComment;
@@ -462,15 +462,15 @@ namespace SolmeVo.Screens
         private void HandleSave(object sender, EventArgs e)
         {
             bool? taakVergeten = _tableItems[1].Items[1].Bool;
-            bool? taakUitgevoerd = _tableItems[1].Items[0].Bool;
-            bool? opmerkingChecked = _tableItems[2].Items[1].Bool;
+            bool? taakKlaar = _tableItems[1].Items[0].Bool;
+            bool? taakUitgevoerd = _tableItems[2].Items[1].Bool;
             string xComment = _tableItems[2].Items[0].Value;
 
-            bool? boolean = taakUitgevoerd == true
+            bool? boolean = taakKlaar == true
                                 ? true
                                 : taakVergeten == true ? false : (bool?) null;
 
-            bool checkd = opmerkingChecked == true;
+            bool checkd = taakUitgevoerd == true;
             string xcmt = String.IsNullOrWhiteSpace(xComment) ? null : xComment;
 
             // Opmerkig is incorrect omdat er geen notitie is gepland
