@@ -48,7 +48,7 @@ namespace SolmeVo.Screens
         void SetupTitleBar()
         {
             View buttonBack = this.Window.FindViewById<Button>(Resource.Id.btn_left);
-            Button tderightbutton = this.Window.FindViewById<Button>(Resource.Id.btn_right);
+            Button cancelButton = this.Window.FindViewById<Button>(Resource.Id.btn_right);
             TextView title = this.Window.FindViewById<TextView>(Resource.Id.topbar_title);
 
             // The back button is hidden, so this screen is left through Cancel or by picking a
@@ -58,12 +58,12 @@ namespace SolmeVo.Screens
             // Our title
             title.Text = this.Resources.GetString(Resource.String.CheckListCouple);
 
-            tderightbutton.Text = this.Resources.GetString(Resource.String.Cancel);
-            tderightbutton.Visibility = ViewStates.Visible;
+            cancelButton.Text = this.Resources.GetString(Resource.String.Cancel);
+            cancelButton.Visibility = ViewStates.Visible;
 
             // Cancel undoes the pending link: it clears the target task and list, resets the
             // check's coupling, and then notifies through TaakGekoppeld before going back.
-            tderightbutton.Click += (sender, agrs) =>
+            cancelButton.Click += (sender, args) =>
                 {
                     ActivityHelper.AttachOneTimeTaskTo = null;
                     ActivityHelper.AttachOneTimeTaskToListId = 0;
@@ -120,13 +120,13 @@ namespace SolmeVo.Screens
         {
             // Adapter keys are indexed by group position. The child is looked up within that
             // group's data.
-            var test = _myDataSource.GroupData[_myDataSource.Keys[e.GroupPosition]][e.ChildPosition];
-            ListItem checkListItem = test.DataObject as ListItem;
+            var item = _myDataSource.GroupData[_myDataSource.Keys[e.GroupPosition]][e.ChildPosition];
+            ListItem checkListItem = item.DataObject as ListItem;
 
             // Remembered for the task screen, which reads the chosen list id from ActivityHelper.
             ActivityHelper.AttachOneTimeTaskToListId = checkListItem.Id;
-            var mainMenu = new Intent(this, typeof(MeldingKoppelenTaakScreen));
-            this.StartActivity(mainMenu);
+            var intent = new Intent(this, typeof(MeldingKoppelenTaakScreen));
+            this.StartActivity(intent);
         }
 
         /// <summary>
@@ -244,9 +244,9 @@ namespace SolmeVo.Screens
                     {
                         ActivityHelper.AttachOneTimeTaskToListId = e.Result.ListItems.First().Id;
 
-                        var mainMenu = new Intent(this, typeof(MeldingKoppelenTaakScreen));
+                        var intent = new Intent(this, typeof(MeldingKoppelenTaakScreen));
 
-                        this.StartActivity(mainMenu);
+                        this.StartActivity(intent);
 
                         return;
                     }
