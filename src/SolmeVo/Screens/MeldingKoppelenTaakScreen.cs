@@ -57,16 +57,16 @@ namespace SolmeVo.Screens
         {
             Window.FindViewById<Button>(Resource.Id.btn_right).Visibility = ViewStates.Gone;
 
-            var rightBtnTitleBar = this.Window.FindViewById<Button>(Resource.Id.btn_left);
+            var backButton = this.Window.FindViewById<Button>(Resource.Id.btn_left);
 
             // This is cleared on setup so a true value from an earlier visit does not carry over.
             ActivityHelper.PressedBackFromMeldingKoppelenTask = false;
 
             this.Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = this.Resources.GetString(Resource.String.AttachTask_Title);
 
-            rightBtnTitleBar.Text = this.Resources.GetString(Resource.String.Toolbar_Back);
-            rightBtnTitleBar.Visibility = ViewStates.Visible;
-            rightBtnTitleBar.Click += (object sender, System.EventArgs args) =>
+            backButton.Text = this.Resources.GetString(Resource.String.Toolbar_Back);
+            backButton.Visibility = ViewStates.Visible;
+            backButton.Click += (object sender, System.EventArgs args) =>
             {
                 // Reset
                 ActivityHelper.AttachOneTimeTaskTo = null;

@@ -54,12 +54,12 @@ namespace SolmeVo.Screens
         {
             Window.FindViewById<Button>(Resource.Id.btn_right).Visibility = ViewStates.Gone;
 
-            var rightBtnTitleBar = this.Window.FindViewById<Button>(Resource.Id.btn_left);
+            var backButton = this.Window.FindViewById<Button>(Resource.Id.btn_left);
             this.Window.FindViewById<TextView>(Resource.Id.topbar_title).Text = this.Resources.GetString(Resource.String.AttachPerson_Title);
 
-            rightBtnTitleBar.Text = this.Resources.GetString(Resource.String.Toolbar_Back);
-            rightBtnTitleBar.Visibility = ViewStates.Visible;
-            rightBtnTitleBar.Click += (object sender, System.EventArgs args) =>
+            backButton.Text = this.Resources.GetString(Resource.String.Toolbar_Back);
+            backButton.Visibility = ViewStates.Visible;
+            backButton.Click += (object sender, System.EventArgs args) =>
             {
                 // Reset
                 ActivityHelper.AttachPersonToTask = null;
