@@ -141,7 +141,7 @@ namespace SolmeVo.Screens
         {
             try
             {
-                var m = new System.Net.Mail.MailAddress(emailaddress);
+                new System.Net.Mail.MailAddress(emailaddress);
                 return true;
             }
             catch (System.Exception)
