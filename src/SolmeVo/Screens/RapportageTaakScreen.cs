@@ -46,49 +46,49 @@ namespace SolmeVo.Screens
             // InputDate is shown as a short date, or "-" when it has no value.
             var timeSpend =  ActivityHelper.ReportCheck.InputDate != null ? ActivityHelper.ReportCheck.InputDate.Value.ToShortDateString() : "-";
 
-            var groupLocation = new BasicTableViewItemGroup
+            var group = new BasicTableViewItemGroup
             {
                 Name = this.Resources.GetString(Resource.String.CollapseInterval)
             };
-            groupLocation.Items.Add(new BasicTableViewItem
+            group.Items.Add(new BasicTableViewItem
             {
                 Name = this.Resources.GetString(Resource.String.ReportDescription),
                 Value = ActivityHelper.ReportCheck.Description
             });
-            groupLocation.Items.Add(new BasicTableViewItem
+            group.Items.Add(new BasicTableViewItem
             {
                 Name = this.Resources.GetString(Resource.String.LastCheck),
                 Value = ActivityHelper.ReportCheck.EndInterval.GetValueOrDefault().ToShortDateString()
             });
-            groupLocation.Items.Add(new BasicTableViewItem
+            group.Items.Add(new BasicTableViewItem
                                         {
                                             Name = this.Resources.GetString(Resource.String.TimeSpend),
                                             Value = timeSpend
                                         });
-            groupLocation.Items.Add(new BasicTableViewItem
+            group.Items.Add(new BasicTableViewItem
                                         {
                                             Name = this.Resources.GetString(Resource.String.UserName),
                                             Value = ActivityHelper.ReportCheck.NickName
                                         });
-            _tableItems.Add(groupLocation);
+            _tableItems.Add(group);
 
             // The nullable answer maps to Yes, No, or an empty string when unanswered.
             var value = ActivityHelper.ReportCheck.BooleanValue != null ? ( ActivityHelper.ReportCheck.BooleanValue.Value ? this.Resources.GetString(Resource.String.Yes) : this.Resources.GetString(Resource.String.No)) : string.Empty;
-            groupLocation = new BasicTableViewItemGroup
+            group = new BasicTableViewItemGroup
                                 {
                                     Name = String.Empty
                                 };
-            groupLocation.Items.Add(new BasicTableViewItem
+            group.Items.Add(new BasicTableViewItem
             {
                 Name = this.Resources.GetString(Resource.String.Answer),
                 Value = value
             });
-            groupLocation.Items.Add(new BasicTableViewItem
+            group.Items.Add(new BasicTableViewItem
             {
                 Name = this.Resources.GetString(Resource.String.Remarks),
                 Value = ActivityHelper.ReportCheck.Xcomment
             });
-            groupLocation.Items.Add(new BasicTableViewItem
+            group.Items.Add(new BasicTableViewItem
             {
                 Name = this.Resources.GetString(Resource.String.graphic),
                 Value = ActivityHelper.ReportCheck.Document
@@ -98,19 +98,19 @@ namespace SolmeVo.Screens
             // with the row name.
             if (ActivityHelper.ReportCheck.FotoIngevoegd)
             {
-                groupLocation.Items.Add(new BasicTableViewItem
+                group.Items.Add(new BasicTableViewItem
                                             {
                                                 Name = this.Resources.GetString(Resource.String.Foto),
                                                 Type = global::SolmeVo.Helper.DataTable.BasicTableViewItem.BasicTableCellType.UrlButton
                                             });
             }
-            groupLocation.Items.Add(new BasicTableViewItem
+            group.Items.Add(new BasicTableViewItem
             {
                 Name = this.Resources.GetString(Resource.String.Action),
                 Value = ActivityHelper.ReportCheck.Action
             });
           
-            _tableItems.Add(groupLocation);
+            _tableItems.Add(group);
 
             var scroller = new ScrollView(this);
             var tableForm = new BasicTableForm(this, _tableItems, scroller);
