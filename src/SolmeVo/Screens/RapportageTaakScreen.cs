@@ -44,7 +44,7 @@ namespace SolmeVo.Screens
             _tableItems = new List<BasicTableViewItemGroup>();
 
             // InputDate is shown as a short date, or "-" when it has no value.
-            var timeSpend =  ActivityHelper.ReportCheck.InputDate != null ? ActivityHelper.ReportCheck.InputDate.Value.ToShortDateString() : "-";
+            var inputDate =  ActivityHelper.ReportCheck.InputDate != null ? ActivityHelper.ReportCheck.InputDate.Value.ToShortDateString() : "-";
 
             var group = new BasicTableViewItemGroup
             {
@@ -63,7 +63,7 @@ namespace SolmeVo.Screens
             group.Items.Add(new BasicTableViewItem
                                         {
                                             Name = this.Resources.GetString(Resource.String.TimeSpend),
-                                            Value = timeSpend
+                                            Value = inputDate
                                         });
             group.Items.Add(new BasicTableViewItem
                                         {
