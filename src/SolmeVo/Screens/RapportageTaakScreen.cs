@@ -101,7 +101,7 @@ namespace SolmeVo.Screens
                 group.Items.Add(new BasicTableViewItem
                                             {
                                                 Name = this.Resources.GetString(Resource.String.Foto),
-                                                Type = global::SolmeVo.Helper.DataTable.BasicTableViewItem.BasicTableCellType.UrlButton
+                                                Type = BasicTableViewItem.BasicTableCellType.UrlButton
                                             });
             }
             group.Items.Add(new BasicTableViewItem
