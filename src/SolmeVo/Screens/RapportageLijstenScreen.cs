@@ -85,22 +85,22 @@ namespace SolmeVo.Screens
 		{	
 			_tableItems = new List<BasicTableViewItemGroup>();			
 			
-			var item = new BasicTableViewItemGroup();
-			item.Items.Add(new BasicTableViewItem
+			var group = new BasicTableViewItemGroup();
+			group.Items.Add(new BasicTableViewItem
 				{
 					Name = Resources.GetString(Resource.String.Begin),
 					Date = LastKnownBeginDate,
 					Type = BasicTableViewItem.BasicTableCellType.Date
 				});
 			
-			item.Items.Add(new BasicTableViewItem
+			group.Items.Add(new BasicTableViewItem
 				{
 					Name = Resources.GetString(Resource.String.End),
 					Date = LastKnownEndDate,
 					Type = BasicTableViewItem.BasicTableCellType.Date
 				});
 			
-			_tableItems.Add(item);
+			_tableItems.Add(group);
 			
 			var linearLayout = new LinearLayout(this) { Orientation = Orientation.Vertical };
 				
