@@ -55,7 +55,7 @@ namespace SolmeVo.Screens
 
         private void SetupListView()
         {
-            _listView = new ExpandableListView(this) { };
+            _listView = new ExpandableListView(this);
             _listView.SetPadding(15, 15, 15, 15);
             _listView.GroupCollapse += ListViewOnGroupCollapse;
             _listView.SetHeaderDividersEnabled(false);
