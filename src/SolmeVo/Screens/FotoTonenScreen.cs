@@ -37,11 +37,11 @@ namespace SolmeVo.Screens
         private void PopulateScreen()
         {
             SetLayout(Resource.Layout.FotoTonenScreen);
-            var v = FindViewById<ImageView>(Resource.Id.foto);
+            var imageView = FindViewById<ImageView>(Resource.Id.foto);
             // ActivityHelper.Foto must be set before this screen starts; an empty array yields no
             // bitmap.
             var bmp = BitmapFactory.DecodeByteArray(ActivityHelper.Foto, 0, ActivityHelper.Foto.Length);
-            v.SetImageBitmap(bmp);
+            imageView.SetImageBitmap(bmp);
         }
 
         /// <summary>
