@@ -327,13 +327,13 @@ namespace SolmeVo.Screens
                                    ? (bool?) true
                                    : nok.GetValueOrDefault() ? (bool?) false : null;
 
-            var checked1 = klaar.GetValueOrDefault();
+            var isChecked = klaar.GetValueOrDefault();
             var xcomment = string.IsNullOrWhiteSpace(samenvatting) ? null : samenvatting;
             var description = string.IsNullOrWhiteSpace(omschrijving) ? null : omschrijving;
 
             // ok - nok
             ActivityHelper.Check.BooleanValue = booleanvalue;
-            ActivityHelper.Check.Checked = checked1;
+            ActivityHelper.Check.Checked = isChecked;
             
             _orgineelGekoppeld = ActivityHelper.OriginalCheck.IsCoupled;
 
@@ -886,7 +886,7 @@ namespace SolmeVo.Screens
                                        ? (bool?) true
                                        : nok.GetValueOrDefault() ? (bool?) false : null;
 
-            var checked1 = klaar.GetValueOrDefault();
+            var isChecked = klaar.GetValueOrDefault();
             var xcomment = string.IsNullOrWhiteSpace(samenvatting) ? null : samenvatting;
             var description = string.IsNullOrWhiteSpace(omschrijving) ? null : omschrijving;
 
@@ -899,7 +899,7 @@ namespace SolmeVo.Screens
                    ? null
                    : ActivityHelper.OriginalCheck.Xcomment)
                || booleanvalue != ActivityHelper.OriginalCheck.BooleanValue
-               || checked1 != ActivityHelper.OriginalCheck.Checked
+               || isChecked != ActivityHelper.OriginalCheck.Checked
                || _fotoGemaakt || _fotoVerwijderd || _persoonGekoppeld || _taakGekoppeld)
             {
                 return true;
@@ -929,7 +929,7 @@ namespace SolmeVo.Screens
                                    ? (bool?) true
                                    : nok.GetValueOrDefault() ? (bool?) false : null;
 
-            var checked1 = klaar.GetValueOrDefault();
+            var isChecked = klaar.GetValueOrDefault();
             var xcomment = string.IsNullOrWhiteSpace(samenvatting) ? null : samenvatting;
             // Only an empty description is rejected; whitespace alone passes here, unlike in
             // SaveData.
@@ -942,7 +942,7 @@ namespace SolmeVo.Screens
             }
             
             // A handled task must be marked OK or NOK first.
-            if (checked1 && booleanvalue == null)
+            if (isChecked && booleanvalue == null)
             {
                 ShowAlert(Resources.GetString(Resource.String.klaarZetten));
                 return;
@@ -982,7 +982,7 @@ namespace SolmeVo.Screens
 
                     currentCheck.Xcomment = xcomment;
                     currentCheck.BooleanValue = booleanvalue;
-                    currentCheck.Checked = checked1;
+                    currentCheck.Checked = isChecked;
                     currentCheck.Description = description;
                     currentCheck.PersoonId = ActivityHelper.AttachPersonToTask != null
                                  ? ActivityHelper.AttachPersonToTask.Id
@@ -1074,7 +1074,7 @@ namespace SolmeVo.Screens
                     Data.Instance.SaveChecks();
                     ShowAlert(Config.IsLiteVersion ? Resources.GetString(Resource.String.opgeslagenLite) : Resources.GetString(Resource.String.opgeslagen), NavigateAway);
                     // A new open report adds one, an open report handled now takes one off.
-                    if (ActivityHelper.NewOneTimeTask ? !checked1 : checked1 && !ActivityHelper.OriginalCheck.Checked)
+                    if (ActivityHelper.NewOneTimeTask ? !isChecked : isChecked && !ActivityHelper.OriginalCheck.Checked)
                     {
                         AlriZoContext.Instance.RecalculateReportNumbers(currentCheck);
                     }
@@ -1093,7 +1093,7 @@ namespace SolmeVo.Screens
                 }
 
                 ActivityHelper.Check.BooleanValue = booleanvalue;
-                ActivityHelper.Check.Checked = checked1;
+                ActivityHelper.Check.Checked = isChecked;
                 ActivityHelper.Check.Xcomment = xcomment;
 
                 if (_fotoGemaakt)
