@@ -351,10 +351,10 @@ namespace SolmeVo.Screens
                 // For a composed list the item at ok_nok_Index is the list dropdown, not the OK
                 // switch, so its Value is the chosen list description.
                 var dropdownValue = _tableItems[ok_nok_Index].Items[0].Value;
-                var rootLsit = Data.Instance.RootCheckLists.FirstOrDefault(x => x.CheckListId == ActivityHelper.CheckList.Id && x.Description == dropdownValue);
-                if (rootLsit != null)
+                var rootList = Data.Instance.RootCheckLists.FirstOrDefault(x => x.CheckListId == ActivityHelper.CheckList.Id && x.Description == dropdownValue);
+                if (rootList != null)
                 {
-                    ActivityHelper.Check.CheckListId = rootLsit.Id;    
+                    ActivityHelper.Check.CheckListId = rootList.Id;    
                 }
             }
             
