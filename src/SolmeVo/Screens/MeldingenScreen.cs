@@ -738,12 +738,12 @@ namespace SolmeVo.Screens
                                 // This literal is compared against the dropdown value in
                                 // HandleSave to detect no selection, so both must stay identical.
                                 var sel = "Selecteer een lijst";
-                                var check = lists.FirstOrDefault(x => x.Id == ActivityHelper.Check.CheckListId);
-                                if (check != null)
+                                var rootList = lists.FirstOrDefault(x => x.Id == ActivityHelper.Check.CheckListId);
+                                if (rootList != null)
                                 {
                                     if (reload)
                                     {
-                                        sel = check.Description;
+                                        sel = rootList.Description;
                                     }
                                 }
 
